@@ -201,6 +201,132 @@ public partial class CustomMainGameManager : MonoBehaviour
 	}
 
 
+	void SetupAllStoreAndShopItems()
+	{
+		// [0] id, [1] minimum rank, [2] store id, [3] consumable/nonconsumable, [4] virtual/iap, [5] cost type gold/gems/iap/free,
+		// [6] cost, [7] "sale", [8] sale text, [9] background colour, [10] sale text colour, [11] name, [12] amount given, [13] build seconds
+
+		Monetizer.instance.s_Products["com.brilavel.gold_1"] = new string[] { "com.brilavel.gold_1", "0", "com.brilavel.gold_1", "consumable", "virtual", "gems", "10", "", "", "#fd7200ff", "#ffffffff", "Gold", "500", "0" };
+		Monetizer.instance.s_Products["com.brilavel.gold_2"] = new string[] { "com.brilavel.gold_2", "0", "com.brilavel.gold_2", "consumable", "virtual", "gems", "25", "", "", "#fd7200ff", "#ffffffff", "Gold", "1500", "0" };
+		Monetizer.instance.s_Products["com.brilavel.gold_3"] = new string[] { "com.brilavel.gold_3", "0", "com.brilavel.gold_3", "consumable", "virtual", "gems", "50", "sale", "POPULAR", "#fd7200ff", "#ffffffff", "Gold", "3500", "0" };
+		Monetizer.instance.s_Products["com.brilavel.gold_4"] = new string[] { "com.brilavel.gold_4", "0", "com.brilavel.gold_4", "consumable", "virtual", "gems", "100", "", "", "#fd7200ff", "#ffffffff", "Gold", "8000", "0" };
+		Monetizer.instance.s_Products["com.brilavel.gold_5"] = new string[] { "com.brilavel.gold_5", "0", "com.brilavel.gold_5", "consumable", "virtual", "gems", "250", "", "", "#fd7200ff", "#ffffffff", "Gold", "22000", "0" };
+		Monetizer.instance.s_Products["com.brilavel.gold_6"] = new string[] { "com.brilavel.gold_6", "0", "com.brilavel.gold_6", "consumable", "virtual", "gems", "500", "sale", "BEST VALUE", "#fd7200ff", "#ffffffff", "Gold", "50000", "0" };
+
+		Monetizer.instance.s_Products["com.brilavel.gems_1"] = new string[] { "com.brilavel.gems_1", "0", "com.brilavel.gems_1", "consumable", "iap", "iap", "0.99", "", "", "#23d1ffff", "#ffffffff", "Gems", "10", "0" };
+		Monetizer.instance.s_Products["com.brilavel.gems_2"] = new string[] { "com.brilavel.gems_2", "0", "com.brilavel.gems_2", "consumable", "iap", "iap", "4.99", "", "", "#23d1ffff", "#ffffffff", "Gems", "55", "0" };
+		Monetizer.instance.s_Products["com.brilavel.gems_3"] = new string[] { "com.brilavel.gems_3", "0", "com.brilavel.gems_3", "consumable", "iap", "iap", "9.99", "sale", "POPULAR", "#23d1ffff", "#ffffffff", "Gems", "120", "0" };
+		Monetizer.instance.s_Products["com.brilavel.gems_4"] = new string[] { "com.brilavel.gems_4", "0", "com.brilavel.gems_4", "consumable", "iap", "iap", "19.99", "", "", "#23d1ffff", "#ffffffff", "Gems", "250", "0" };
+		Monetizer.instance.s_Products["com.brilavel.gems_5"] = new string[] { "com.brilavel.gems_5", "0", "com.brilavel.gems_5", "consumable", "iap", "iap", "49.99", "", "", "#23d1ffff", "#ffffffff", "Gems", "650", "0" };
+		Monetizer.instance.s_Products["com.brilavel.gems_6"] = new string[] { "com.brilavel.gems_6", "0", "com.brilavel.gems_6", "consumable", "iap", "iap", "99.99", "sale", "BEST VALUE", "#23d1ffff", "#ffffffff", "Gems", "1400", "0" };
+
+		Monetizer.instance.s_Products["com.brilavel.lives_1"] = new string[] { "com.brilavel.lives_1", "0", "com.brilavel.lives_1", "consumable", "virtual", "gold", "200", "", "", "#d32400ff", "#ffffffff", "Lives", "3", "0" };
+		Monetizer.instance.s_Products["com.brilavel.lives_2"] = new string[] { "com.brilavel.lives_2", "0", "com.brilavel.lives_2", "consumable", "virtual", "gold", "500", "", "", "#d32400ff", "#ffffffff", "Lives", "8", "0" };
+		Monetizer.instance.s_Products["com.brilavel.lives_3"] = new string[] { "com.brilavel.lives_3", "0", "com.brilavel.lives_3", "consumable", "virtual", "gold", "900", "sale", "POPULAR", "#d32400ff", "#ffffffff", "Lives", "15", "0" };
+		Monetizer.instance.s_Products["com.brilavel.lives_4"] = new string[] { "com.brilavel.lives_4", "0", "com.brilavel.lives_4", "consumable", "virtual", "gold", "1600", "", "", "#d32400ff", "#ffffffff", "Lives", "30", "0" };
+		Monetizer.instance.s_Products["com.brilavel.lives_5"] = new string[] { "com.brilavel.lives_5", "0", "com.brilavel.lives_5", "consumable", "virtual", "gold", "3500", "", "", "#d32400ff", "#ffffffff", "Lives", "70", "0" };
+		Monetizer.instance.s_Products["com.brilavel.lives_6"] = new string[] { "com.brilavel.lives_6", "0", "com.brilavel.lives_6", "consumable", "virtual", "gold", "6000", "sale", "BEST VALUE", "#d32400ff", "#ffffffff", "Lives", "130", "0" };
+
+		Monetizer.instance.s_Products["com.brilavel.free_gold_1"] = new string[] { "com.brilavel.free_gold_1", "0", "com.brilavel.free_gold_1", "consumable", "virtual", "free", "0", "", "", "#57a01aff", "#ffffffff", "Free Gold", "100", "0" };
+		Monetizer.instance.s_Products["com.brilavel.free_lives_1"] = new string[] { "com.brilavel.free_lives_1", "0", "com.brilavel.free_lives_1", "consumable", "virtual", "free", "0", "", "", "#57a01aff", "#ffffffff", "Free Lives", "2", "0" };
+
+		Monetizer.instance.s_Products["com.brilavel.character_2"] = new string[] { "com.brilavel.character_2", "0", "com.brilavel.character_2", "nonconsumable", "virtual", "gold", "1000", "sale", "NEW!", "#d32400ff", "#ffffffff", "Gold Charger", "1", "0" };
+		Monetizer.instance.s_Products["com.brilavel.character_3"] = new string[] { "com.brilavel.character_3", "0", "com.brilavel.character_3", "nonconsumable", "virtual", "gold", "2500", "", "", "#d32400ff", "#ffffffff", "Horsedamus", "1", "0" };
+		Monetizer.instance.s_Products["com.brilavel.character_4"] = new string[] { "com.brilavel.character_4", "0", "com.brilavel.character_4", "nonconsumable", "virtual", "gold", "5000", "sale", "HOT!", "#d32400ff", "#ffffffff", "Sam The Stallion", "1", "0" };
+		Monetizer.instance.s_Products["com.brilavel.character_5"] = new string[] { "com.brilavel.character_5", "0", "com.brilavel.character_5", "nonconsumable", "virtual", "gold", "10000", "", "", "#d32400ff", "#ffffffff", "Mimi The Mustang", "1", "0" };
+
+		Monetizer.instance.s_Products["com.brilavel.car_1_grey"] = new string[] { "com.brilavel.car_1_grey", "0", "com.brilavel.car_1_grey", "consumable", "virtual", "gold", "100", "", "", "#d32400ff", "#ffffffff", "Grey Paint", "1", "60" };
+		Monetizer.instance.s_Products["com.brilavel.car_1_white"] = new string[] { "com.brilavel.car_1_white", "0", "com.brilavel.car_1_white", "consumable", "virtual", "gold", "150", "", "", "#d32400ff", "#ffffffff", "White Paint", "1", "90" };
+		Monetizer.instance.s_Products["com.brilavel.car_1_red"] = new string[] { "com.brilavel.car_1_red", "1", "com.brilavel.car_1_red", "consumable", "virtual", "gold", "250", "", "", "#d32400ff", "#ffffffff", "Red Paint", "1", "120" };
+		Monetizer.instance.s_Products["com.brilavel.car_1_blue"] = new string[] { "com.brilavel.car_1_blue", "2", "com.brilavel.car_1_blue", "consumable", "virtual", "gold", "350", "", "", "#d32400ff", "#ffffffff", "Blue Paint", "1", "150" };
+		Monetizer.instance.s_Products["com.brilavel.car_1_gold"] = new string[] { "com.brilavel.car_1_gold", "5", "com.brilavel.car_1_gold", "consumable", "virtual", "gold", "800", "sale", "HOT!", "#d32400ff", "#ffffffff", "Gold Paint", "1", "300" };
+		Monetizer.instance.s_Products["com.brilavel.car_1_orange"] = new string[] { "com.brilavel.car_1_orange", "3", "com.brilavel.car_1_orange", "consumable", "virtual", "gold", "500", "", "", "#d32400ff", "#ffffffff", "Orange Paint", "1", "180" };
+		Monetizer.instance.s_Products["com.brilavel.car_1_rim1"] = new string[] { "com.brilavel.car_1_rim1", "0", "com.brilavel.car_1_rim1", "consumable", "virtual", "gold", "120", "", "", "#d32400ff", "#ffffffff", "Rims #1", "1", "60" };
+		Monetizer.instance.s_Products["com.brilavel.car_1_rim2"] = new string[] { "com.brilavel.car_1_rim2", "0", "com.brilavel.car_1_rim2", "consumable", "virtual", "gold", "200", "", "", "#d32400ff", "#ffffffff", "Rims #2", "1", "90" };
+		Monetizer.instance.s_Products["com.brilavel.car_1_rim3"] = new string[] { "com.brilavel.car_1_rim3", "1", "com.brilavel.car_1_rim3", "consumable", "virtual", "gold", "300", "", "", "#d32400ff", "#ffffffff", "Rims #3", "1", "120" };
+		Monetizer.instance.s_Products["com.brilavel.car_1_rim4"] = new string[] { "com.brilavel.car_1_rim4", "2", "com.brilavel.car_1_rim4", "consumable", "virtual", "gold", "400", "", "", "#d32400ff", "#ffffffff", "Rims #4", "1", "150" };
+		Monetizer.instance.s_Products["com.brilavel.car_1_rim5"] = new string[] { "com.brilavel.car_1_rim5", "3", "com.brilavel.car_1_rim5", "consumable", "virtual", "gold", "500", "", "", "#d32400ff", "#ffffffff", "Rims #5", "1", "180" };
+		Monetizer.instance.s_Products["com.brilavel.car_1_rim6"] = new string[] { "com.brilavel.car_1_rim6", "4", "com.brilavel.car_1_rim6", "consumable", "virtual", "gold", "650", "", "", "#d32400ff", "#ffffffff", "Rims #6", "1", "240" };
+		Monetizer.instance.s_Products["com.brilavel.car_1_rim7"] = new string[] { "com.brilavel.car_1_rim7", "5", "com.brilavel.car_1_rim7", "consumable", "virtual", "gold", "800", "", "", "#d32400ff", "#ffffffff", "Rims #7", "1", "300" };
+		Monetizer.instance.s_Products["com.brilavel.car_1_rim8"] = new string[] { "com.brilavel.car_1_rim8", "6", "com.brilavel.car_1_rim8", "consumable", "virtual", "gold", "1000", "", "", "#d32400ff", "#ffffffff", "Rims #8", "1", "360" };
+		Monetizer.instance.s_Products["com.brilavel.car_1_rim9"] = new string[] { "com.brilavel.car_1_rim9", "8", "com.brilavel.car_1_rim9", "consumable", "virtual", "gold", "1300", "", "", "#d32400ff", "#ffffffff", "Rims #9", "1", "480" };
+		Monetizer.instance.s_Products["com.brilavel.car_1_rim10"] = new string[] { "com.brilavel.car_1_rim10", "10", "com.brilavel.car_1_rim10", "consumable", "virtual", "gold", "1600", "sale", "RARE", "#d32400ff", "#ffffffff", "Rims #10", "1", "600" };
+
+		Monetizer.instance.s_Products["com.brilavel.car_2_grey"] = new string[] { "com.brilavel.car_2_grey", "0", "com.brilavel.car_2_grey", "consumable", "virtual", "gold", "100", "", "", "#d32400ff", "#ffffffff", "Grey Paint", "1", "60" };
+		Monetizer.instance.s_Products["com.brilavel.car_2_white"] = new string[] { "com.brilavel.car_2_white", "0", "com.brilavel.car_2_white", "consumable", "virtual", "gold", "150", "", "", "#d32400ff", "#ffffffff", "White Paint", "1", "90" };
+		Monetizer.instance.s_Products["com.brilavel.car_2_red"] = new string[] { "com.brilavel.car_2_red", "1", "com.brilavel.car_2_red", "consumable", "virtual", "gold", "250", "", "", "#d32400ff", "#ffffffff", "Red Paint", "1", "120" };
+		Monetizer.instance.s_Products["com.brilavel.car_2_blue"] = new string[] { "com.brilavel.car_2_blue", "2", "com.brilavel.car_2_blue", "consumable", "virtual", "gold", "350", "", "", "#d32400ff", "#ffffffff", "Blue Paint", "1", "150" };
+		Monetizer.instance.s_Products["com.brilavel.car_2_gold"] = new string[] { "com.brilavel.car_2_gold", "5", "com.brilavel.car_2_gold", "consumable", "virtual", "gold", "800", "sale", "HOT!", "#d32400ff", "#ffffffff", "Gold Paint", "1", "300" };
+		Monetizer.instance.s_Products["com.brilavel.car_2_orange"] = new string[] { "com.brilavel.car_2_orange", "3", "com.brilavel.car_2_orange", "consumable", "virtual", "gold", "500", "", "", "#d32400ff", "#ffffffff", "Orange Paint", "1", "180" };
+		Monetizer.instance.s_Products["com.brilavel.car_2_rim1"] = new string[] { "com.brilavel.car_2_rim1", "0", "com.brilavel.car_2_rim1", "consumable", "virtual", "gold", "120", "", "", "#d32400ff", "#ffffffff", "Rims #1", "1", "60" };
+		Monetizer.instance.s_Products["com.brilavel.car_2_rim2"] = new string[] { "com.brilavel.car_2_rim2", "0", "com.brilavel.car_2_rim2", "consumable", "virtual", "gold", "200", "", "", "#d32400ff", "#ffffffff", "Rims #2", "1", "90" };
+		Monetizer.instance.s_Products["com.brilavel.car_2_rim3"] = new string[] { "com.brilavel.car_2_rim3", "1", "com.brilavel.car_2_rim3", "consumable", "virtual", "gold", "300", "", "", "#d32400ff", "#ffffffff", "Rims #3", "1", "120" };
+		Monetizer.instance.s_Products["com.brilavel.car_2_rim4"] = new string[] { "com.brilavel.car_2_rim4", "2", "com.brilavel.car_2_rim4", "consumable", "virtual", "gold", "400", "", "", "#d32400ff", "#ffffffff", "Rims #4", "1", "150" };
+		Monetizer.instance.s_Products["com.brilavel.car_2_rim5"] = new string[] { "com.brilavel.car_2_rim5", "3", "com.brilavel.car_2_rim5", "consumable", "virtual", "gold", "500", "", "", "#d32400ff", "#ffffffff", "Rims #5", "1", "180" };
+		Monetizer.instance.s_Products["com.brilavel.car_2_rim6"] = new string[] { "com.brilavel.car_2_rim6", "4", "com.brilavel.car_2_rim6", "consumable", "virtual", "gold", "650", "", "", "#d32400ff", "#ffffffff", "Rims #6", "1", "240" };
+		Monetizer.instance.s_Products["com.brilavel.car_2_rim7"] = new string[] { "com.brilavel.car_2_rim7", "5", "com.brilavel.car_2_rim7", "consumable", "virtual", "gold", "800", "", "", "#d32400ff", "#ffffffff", "Rims #7", "1", "300" };
+		Monetizer.instance.s_Products["com.brilavel.car_2_rim8"] = new string[] { "com.brilavel.car_2_rim8", "6", "com.brilavel.car_2_rim8", "consumable", "virtual", "gold", "1000", "", "", "#d32400ff", "#ffffffff", "Rims #8", "1", "360" };
+		Monetizer.instance.s_Products["com.brilavel.car_2_rim9"] = new string[] { "com.brilavel.car_2_rim9", "8", "com.brilavel.car_2_rim9", "consumable", "virtual", "gold", "1300", "", "", "#d32400ff", "#ffffffff", "Rims #9", "1", "480" };
+		Monetizer.instance.s_Products["com.brilavel.car_2_rim10"] = new string[] { "com.brilavel.car_2_rim10", "10", "com.brilavel.car_2_rim10", "consumable", "virtual", "gold", "1600", "sale", "RARE", "#d32400ff", "#ffffffff", "Rims #10", "1", "600" };
+
+		Monetizer.instance.s_Products["com.brilavel.car_3_grey"] = new string[] { "com.brilavel.car_3_grey", "0", "com.brilavel.car_3_grey", "consumable", "virtual", "gold", "100", "", "", "#d32400ff", "#ffffffff", "Grey Paint", "1", "60" };
+		Monetizer.instance.s_Products["com.brilavel.car_3_white"] = new string[] { "com.brilavel.car_3_white", "0", "com.brilavel.car_3_white", "consumable", "virtual", "gold", "150", "", "", "#d32400ff", "#ffffffff", "White Paint", "1", "90" };
+		Monetizer.instance.s_Products["com.brilavel.car_3_red"] = new string[] { "com.brilavel.car_3_red", "1", "com.brilavel.car_3_red", "consumable", "virtual", "gold", "250", "", "", "#d32400ff", "#ffffffff", "Red Paint", "1", "120" };
+		Monetizer.instance.s_Products["com.brilavel.car_3_blue"] = new string[] { "com.brilavel.car_3_blue", "2", "com.brilavel.car_3_blue", "consumable", "virtual", "gold", "350", "", "", "#d32400ff", "#ffffffff", "Blue Paint", "1", "150" };
+		Monetizer.instance.s_Products["com.brilavel.car_3_gold"] = new string[] { "com.brilavel.car_3_gold", "5", "com.brilavel.car_3_gold", "consumable", "virtual", "gold", "800", "sale", "HOT!", "#d32400ff", "#ffffffff", "Gold Paint", "1", "300" };
+		Monetizer.instance.s_Products["com.brilavel.car_3_orange"] = new string[] { "com.brilavel.car_3_orange", "3", "com.brilavel.car_3_orange", "consumable", "virtual", "gold", "500", "", "", "#d32400ff", "#ffffffff", "Orange Paint", "1", "180" };
+		Monetizer.instance.s_Products["com.brilavel.car_3_rim1"] = new string[] { "com.brilavel.car_3_rim1", "0", "com.brilavel.car_3_rim1", "consumable", "virtual", "gold", "120", "", "", "#d32400ff", "#ffffffff", "Rims #1", "1", "60" };
+		Monetizer.instance.s_Products["com.brilavel.car_3_rim2"] = new string[] { "com.brilavel.car_3_rim2", "0", "com.brilavel.car_3_rim2", "consumable", "virtual", "gold", "200", "", "", "#d32400ff", "#ffffffff", "Rims #2", "1", "90" };
+		Monetizer.instance.s_Products["com.brilavel.car_3_rim3"] = new string[] { "com.brilavel.car_3_rim3", "1", "com.brilavel.car_3_rim3", "consumable", "virtual", "gold", "300", "", "", "#d32400ff", "#ffffffff", "Rims #3", "1", "120" };
+		Monetizer.instance.s_Products["com.brilavel.car_3_rim4"] = new string[] { "com.brilavel.car_3_rim4", "2", "com.brilavel.car_3_rim4", "consumable", "virtual", "gold", "400", "", "", "#d32400ff", "#ffffffff", "Rims #4", "1", "150" };
+		Monetizer.instance.s_Products["com.brilavel.car_3_rim5"] = new string[] { "com.brilavel.car_3_rim5", "3", "com.brilavel.car_3_rim5", "consumable", "virtual", "gold", "500", "", "", "#d32400ff", "#ffffffff", "Rims #5", "1", "180" };
+		Monetizer.instance.s_Products["com.brilavel.car_3_rim6"] = new string[] { "com.brilavel.car_3_rim6", "4", "com.brilavel.car_3_rim6", "consumable", "virtual", "gold", "650", "", "", "#d32400ff", "#ffffffff", "Rims #6", "1", "240" };
+		Monetizer.instance.s_Products["com.brilavel.car_3_rim7"] = new string[] { "com.brilavel.car_3_rim7", "5", "com.brilavel.car_3_rim7", "consumable", "virtual", "gold", "800", "", "", "#d32400ff", "#ffffffff", "Rims #7", "1", "300" };
+		Monetizer.instance.s_Products["com.brilavel.car_3_rim8"] = new string[] { "com.brilavel.car_3_rim8", "6", "com.brilavel.car_3_rim8", "consumable", "virtual", "gold", "1000", "", "", "#d32400ff", "#ffffffff", "Rims #8", "1", "360" };
+		Monetizer.instance.s_Products["com.brilavel.car_3_rim9"] = new string[] { "com.brilavel.car_3_rim9", "8", "com.brilavel.car_3_rim9", "consumable", "virtual", "gold", "1300", "", "", "#d32400ff", "#ffffffff", "Rims #9", "1", "480" };
+		Monetizer.instance.s_Products["com.brilavel.car_3_rim10"] = new string[] { "com.brilavel.car_3_rim10", "10", "com.brilavel.car_3_rim10", "consumable", "virtual", "gold", "1600", "sale", "RARE", "#d32400ff", "#ffffffff", "Rims #10", "1", "600" };
+
+		Monetizer.instance.s_Products["com.brilavel.car_4_grey"] = new string[] { "com.brilavel.car_4_grey", "0", "com.brilavel.car_4_grey", "consumable", "virtual", "gold", "100", "", "", "#d32400ff", "#ffffffff", "Grey Paint", "1", "60" };
+		Monetizer.instance.s_Products["com.brilavel.car_4_white"] = new string[] { "com.brilavel.car_4_white", "0", "com.brilavel.car_4_white", "consumable", "virtual", "gold", "150", "", "", "#d32400ff", "#ffffffff", "White Paint", "1", "90" };
+		Monetizer.instance.s_Products["com.brilavel.car_4_red"] = new string[] { "com.brilavel.car_4_red", "1", "com.brilavel.car_4_red", "consumable", "virtual", "gold", "250", "", "", "#d32400ff", "#ffffffff", "Red Paint", "1", "120" };
+		Monetizer.instance.s_Products["com.brilavel.car_4_blue"] = new string[] { "com.brilavel.car_4_blue", "2", "com.brilavel.car_4_blue", "consumable", "virtual", "gold", "350", "", "", "#d32400ff", "#ffffffff", "Blue Paint", "1", "150" };
+		Monetizer.instance.s_Products["com.brilavel.car_4_gold"] = new string[] { "com.brilavel.car_4_gold", "5", "com.brilavel.car_4_gold", "consumable", "virtual", "gold", "800", "sale", "HOT!", "#d32400ff", "#ffffffff", "Gold Paint", "1", "300" };
+		Monetizer.instance.s_Products["com.brilavel.car_4_orange"] = new string[] { "com.brilavel.car_4_orange", "3", "com.brilavel.car_4_orange", "consumable", "virtual", "gold", "500", "", "", "#d32400ff", "#ffffffff", "Orange Paint", "1", "180" };
+		Monetizer.instance.s_Products["com.brilavel.car_4_rim1"] = new string[] { "com.brilavel.car_4_rim1", "0", "com.brilavel.car_4_rim1", "consumable", "virtual", "gold", "120", "", "", "#d32400ff", "#ffffffff", "Rims #1", "1", "60" };
+		Monetizer.instance.s_Products["com.brilavel.car_4_rim2"] = new string[] { "com.brilavel.car_4_rim2", "0", "com.brilavel.car_4_rim2", "consumable", "virtual", "gold", "200", "", "", "#d32400ff", "#ffffffff", "Rims #2", "1", "90" };
+		Monetizer.instance.s_Products["com.brilavel.car_4_rim3"] = new string[] { "com.brilavel.car_4_rim3", "1", "com.brilavel.car_4_rim3", "consumable", "virtual", "gold", "300", "", "", "#d32400ff", "#ffffffff", "Rims #3", "1", "120" };
+		Monetizer.instance.s_Products["com.brilavel.car_4_rim4"] = new string[] { "com.brilavel.car_4_rim4", "2", "com.brilavel.car_4_rim4", "consumable", "virtual", "gold", "400", "", "", "#d32400ff", "#ffffffff", "Rims #4", "1", "150" };
+		Monetizer.instance.s_Products["com.brilavel.car_4_rim5"] = new string[] { "com.brilavel.car_4_rim5", "3", "com.brilavel.car_4_rim5", "consumable", "virtual", "gold", "500", "", "", "#d32400ff", "#ffffffff", "Rims #5", "1", "180" };
+		Monetizer.instance.s_Products["com.brilavel.car_4_rim6"] = new string[] { "com.brilavel.car_4_rim6", "4", "com.brilavel.car_4_rim6", "consumable", "virtual", "gold", "650", "", "", "#d32400ff", "#ffffffff", "Rims #6", "1", "240" };
+		Monetizer.instance.s_Products["com.brilavel.car_4_rim7"] = new string[] { "com.brilavel.car_4_rim7", "5", "com.brilavel.car_4_rim7", "consumable", "virtual", "gold", "800", "", "", "#d32400ff", "#ffffffff", "Rims #7", "1", "300" };
+		Monetizer.instance.s_Products["com.brilavel.car_4_rim8"] = new string[] { "com.brilavel.car_4_rim8", "6", "com.brilavel.car_4_rim8", "consumable", "virtual", "gold", "1000", "", "", "#d32400ff", "#ffffffff", "Rims #8", "1", "360" };
+		Monetizer.instance.s_Products["com.brilavel.car_4_rim9"] = new string[] { "com.brilavel.car_4_rim9", "8", "com.brilavel.car_4_rim9", "consumable", "virtual", "gold", "1300", "", "", "#d32400ff", "#ffffffff", "Rims #9", "1", "480" };
+		Monetizer.instance.s_Products["com.brilavel.car_4_rim10"] = new string[] { "com.brilavel.car_4_rim10", "10", "com.brilavel.car_4_rim10", "consumable", "virtual", "gold", "1600", "sale", "RARE", "#d32400ff", "#ffffffff", "Rims #10", "1", "600" };
+
+		Monetizer.instance.s_Products["com.brilavel.car_5_grey"] = new string[] { "com.brilavel.car_5_grey", "0", "com.brilavel.car_5_grey", "consumable", "virtual", "gold", "100", "", "", "#d32400ff", "#ffffffff", "Grey Paint", "1", "60" };
+		Monetizer.instance.s_Products["com.brilavel.car_5_white"] = new string[] { "com.brilavel.car_5_white", "0", "com.brilavel.car_5_white", "consumable", "virtual", "gold", "150", "", "", "#d32400ff", "#ffffffff", "White Paint", "1", "90" };
+		Monetizer.instance.s_Products["com.brilavel.car_5_red"] = new string[] { "com.brilavel.car_5_red", "1", "com.brilavel.car_5_red", "consumable", "virtual", "gold", "250", "", "", "#d32400ff", "#ffffffff", "Red Paint", "1", "120" };
+		Monetizer.instance.s_Products["com.brilavel.car_5_blue"] = new string[] { "com.brilavel.car_5_blue", "2", "com.brilavel.car_5_blue", "consumable", "virtual", "gold", "350", "", "", "#d32400ff", "#ffffffff", "Blue Paint", "1", "150" };
+		Monetizer.instance.s_Products["com.brilavel.car_5_gold"] = new string[] { "com.brilavel.car_5_gold", "5", "com.brilavel.car_5_gold", "consumable", "virtual", "gold", "800", "sale", "HOT!", "#d32400ff", "#ffffffff", "Gold Paint", "1", "300" };
+		Monetizer.instance.s_Products["com.brilavel.car_5_orange"] = new string[] { "com.brilavel.car_5_orange", "3", "com.brilavel.car_5_orange", "consumable", "virtual", "gold", "500", "", "", "#d32400ff", "#ffffffff", "Orange Paint", "1", "180" };
+		Monetizer.instance.s_Products["com.brilavel.car_5_rim1"] = new string[] { "com.brilavel.car_5_rim1", "0", "com.brilavel.car_5_rim1", "consumable", "virtual", "gold", "120", "", "", "#d32400ff", "#ffffffff", "Rims #1", "1", "60" };
+		Monetizer.instance.s_Products["com.brilavel.car_5_rim2"] = new string[] { "com.brilavel.car_5_rim2", "0", "com.brilavel.car_5_rim2", "consumable", "virtual", "gold", "200", "", "", "#d32400ff", "#ffffffff", "Rims #2", "1", "90" };
+		Monetizer.instance.s_Products["com.brilavel.car_5_rim3"] = new string[] { "com.brilavel.car_5_rim3", "1", "com.brilavel.car_5_rim3", "consumable", "virtual", "gold", "300", "", "", "#d32400ff", "#ffffffff", "Rims #3", "1", "120" };
+		Monetizer.instance.s_Products["com.brilavel.car_5_rim4"] = new string[] { "com.brilavel.car_5_rim4", "2", "com.brilavel.car_5_rim4", "consumable", "virtual", "gold", "400", "", "", "#d32400ff", "#ffffffff", "Rims #4", "1", "150" };
+		Monetizer.instance.s_Products["com.brilavel.car_5_rim5"] = new string[] { "com.brilavel.car_5_rim5", "3", "com.brilavel.car_5_rim5", "consumable", "virtual", "gold", "500", "", "", "#d32400ff", "#ffffffff", "Rims #5", "1", "180" };
+		Monetizer.instance.s_Products["com.brilavel.car_5_rim6"] = new string[] { "com.brilavel.car_5_rim6", "4", "com.brilavel.car_5_rim6", "consumable", "virtual", "gold", "650", "", "", "#d32400ff", "#ffffffff", "Rims #6", "1", "240" };
+		Monetizer.instance.s_Products["com.brilavel.car_5_rim7"] = new string[] { "com.brilavel.car_5_rim7", "5", "com.brilavel.car_5_rim7", "consumable", "virtual", "gold", "800", "", "", "#d32400ff", "#ffffffff", "Rims #7", "1", "300" };
+		Monetizer.instance.s_Products["com.brilavel.car_5_rim8"] = new string[] { "com.brilavel.car_5_rim8", "6", "com.brilavel.car_5_rim8", "consumable", "virtual", "gold", "1000", "", "", "#d32400ff", "#ffffffff", "Rims #8", "1", "360" };
+		Monetizer.instance.s_Products["com.brilavel.car_5_rim9"] = new string[] { "com.brilavel.car_5_rim9", "8", "com.brilavel.car_5_rim9", "consumable", "virtual", "gold", "1300", "", "", "#d32400ff", "#ffffffff", "Rims #9", "1", "480" };
+		Monetizer.instance.s_Products["com.brilavel.car_5_rim10"] = new string[] { "com.brilavel.car_5_rim10", "10", "com.brilavel.car_5_rim10", "consumable", "virtual", "gold", "1600", "sale", "RARE", "#d32400ff", "#ffffffff", "Rims #10", "1", "600" };
+
+		Monetizer.instance.s_Products["com.brilavel.level_1"] = new string[] { "com.brilavel.level_1", "0", "com.brilavel.level_1", "nonconsumable", "virtual", "gems", "0", "", "", "#57a01aff", "#ffffffff", "Green Hills", "1", "0" };
+		Monetizer.instance.s_Products["com.brilavel.level_2"] = new string[] { "com.brilavel.level_2", "2", "com.brilavel.level_2", "nonconsumable", "virtual", "gems", "20", "", "", "#57a01aff", "#ffffffff", "Dusty Canyon", "1", "0" };
+		Monetizer.instance.s_Products["com.brilavel.level_3"] = new string[] { "com.brilavel.level_3", "5", "com.brilavel.level_3", "nonconsumable", "virtual", "gems", "40", "", "", "#57a01aff", "#ffffffff", "Frozen Pass", "1", "0" };
+		Monetizer.instance.s_Products["com.brilavel.level_4"] = new string[] { "com.brilavel.level_4", "8", "com.brilavel.level_4", "nonconsumable", "virtual", "gems", "60", "", "", "#57a01aff", "#ffffffff", "Harbor Nights", "1", "0" };
+	}
+
+
 	void CreateScrollShop(string s_ScrollShopTitle, string[] s_ProductIDsToAdd)
 	{
 		if (Monetizer.instance.cs_ShopZone != null) {

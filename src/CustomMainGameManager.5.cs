@@ -1,14 +1,7 @@
 using UnityEngine;
 
-public class CustomMainGameManager : MonoBehaviour
+public partial class CustomMainGameManager : MonoBehaviour
 {
-	public GameObject go_GameAndLevelSelect;
-	public bool b_AdOnlyVersion = false;
-	public AudioClip audioclip_CloseWindow;
-	public AudioClip audioclip_ClickSound;
-	public MainGameShop mgs_MainGameShop;
-	public int n_TotalCharactersInGame;		//Total number of playable characters
-
 	//Checks character owned virtual items (color change or colored rim) on start for a level
 	//----------------------------------------------------------------------------------------------
 	public void DoVirtualItemCheckOnStart()

@@ -26,7 +26,7 @@ public class DataIO : MonoBehaviour
 		UnityEngine.Analytics.Analytics.Transaction(s_ProductID, decimal.Parse(s_PriceInUSD), "USD");
 	}
 	
-	public int SaveData(string s_VariableNameToSaveDataTo, string s_DataToSave, bool b_SaveToCloud)
+	public int SaveData(string s_VariableNameToSaveDataTo, string s_DataToSave, bool b_SaveToCloud = false)
 	{
 		int n_ResultSave = 0;
 		
@@ -43,7 +43,7 @@ public class DataIO : MonoBehaviour
 		return n_ResultSave;
 	}
 	
-	public string LoadData(string s_VariableNameToLoadDataFrom, bool b_LoadFromCloud)
+	public string LoadData(string s_VariableNameToLoadDataFrom, bool b_LoadFromCloud = false)
 	{
 		string s_Data = null;
 		

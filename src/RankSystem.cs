@@ -46,6 +46,7 @@ public class RankSystem : MonoBehaviour {
 	/// divides by it, and UpdateStats_2 then reloads the saved rank.
 	/// </summary>
 	void Start () {
+		instance = this;
 		UpdateStats_1();
 
 		DoRankOrbCheck();
