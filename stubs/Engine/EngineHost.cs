@@ -9,7 +9,9 @@ namespace UnityEngine
 {
 	public static class Time
 	{
-		public static float time { get; internal set; }
+		// Kept in double, as the engine does, so frameCount / time stays at the frame rate.
+		internal static double d_Time;
+		public static float time { get { return (float)d_Time; } }
 		public static float deltaTime { get; internal set; }
 		public static int frameCount { get; internal set; }
 		public static float timeScale { get; set; } = 1f;
@@ -102,7 +104,7 @@ namespace UnityEngine
 			Exceptions.Clear();
 			s_PendingScene = null;
 			QuitRequested = false;
-			Time.time = 0f;
+			Time.d_Time = 0.0;
 			Time.deltaTime = 0f;
 			Time.frameCount = 0;
 			Time.timeScale = 1f;
@@ -194,7 +196,7 @@ namespace UnityEngine
 		{
 			Time.frameCount++;
 			Time.deltaTime = FrameSeconds * Time.timeScale;
-			Time.time += Time.deltaTime;
+			Time.d_Time += (double)Time.timeScale / 30.0;
 			s_KeysThisFrame.Clear();
 			s_KeysThisFrame.UnionWith(s_KeysNextFrame);
 			s_KeysNextFrame.Clear();
