@@ -17,6 +17,14 @@ namespace Example
 	{
 	}
 
+	// A command that names no active object, or one without the part it needs.
+	public class UnknownObjectException : Exception
+	{
+		public UnknownObjectException(string s_Message) : base(s_Message)
+		{
+		}
+	}
+
 	public static class GameHost
 	{
 		// A fresh engine, then the app's start: through the loading screen to the splash screen,
@@ -46,6 +54,10 @@ namespace Example
 			try
 			{
 				Execute(s_Words, s_Line.Trim());
+			}
+			catch (UnknownObjectException e)
+			{
+				Console.WriteLine("[host] " + e.Message);
 			}
 			catch (Exception e)
 			{
@@ -107,7 +119,7 @@ namespace Example
 			GameObject go = GameObject.Find(s_Name);
 			if (go == null)
 			{
-				throw new ArgumentException("no active object named " + s_Name);
+				throw new UnknownObjectException("no active object named " + s_Name);
 			}
 			return go;
 		}
@@ -117,7 +129,7 @@ namespace Example
 			T component = Need(s_Name).GetComponent<T>();
 			if (component == null)
 			{
-				throw new ArgumentException(s_Name + " has no " + typeof(T).Name);
+				throw new UnknownObjectException(s_Name + " has no " + typeof(T).Name);
 			}
 			return component;
 		}
