@@ -38,7 +38,7 @@ namespace Tests
 
 		static void Near(Vector3 v_Expected, Vector3 v_Actual)
 		{
-			Assert.True(Vector3.Distance(v_Expected, v_Actual) < 0.01f, "expected " + v_Expected + ", got " + v_Actual);
+			Assert.True((v_Expected - v_Actual).magnitude < 0.01f, "expected " + v_Expected + ", got " + v_Actual);
 		}
 
 		[Fact]

@@ -16,13 +16,12 @@ namespace UnityEngine
 		}
 	}
 
-	public class WWW : CustomYieldInstruction, IDisposable
+	public class WWW : CustomYieldInstruction
 	{
 		static readonly HttpClient s_Client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 
 		public string text { get; private set; } = string.Empty;
 		public string error { get; private set; }
-		public bool isDone { get { return true; } }
 		public override bool keepWaiting { get { return false; } }
 
 		public WWW(string url, WWWForm form)
@@ -42,10 +41,6 @@ namespace UnityEngine
 			{
 				error = e.InnerException != null ? e.InnerException.Message : e.Message;
 			}
-		}
-
-		public void Dispose()
-		{
 		}
 	}
 }

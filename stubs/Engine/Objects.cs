@@ -159,18 +159,6 @@ namespace UnityEngine
 			return default(T);
 		}
 
-		public Component GetComponent(Type type)
-		{
-			foreach (Component component in m_Components)
-			{
-				if (type.IsInstanceOfType(component) && !component.b_Destroyed)
-				{
-					return component;
-				}
-			}
-			return null;
-		}
-
 		public Component[] GetComponents()
 		{
 			return m_Components.FindAll(c => !c.b_Destroyed).ToArray();
@@ -296,11 +284,6 @@ namespace UnityEngine
 			EngineHost.s_Coroutines.Add(coroutine);
 			coroutine.Step();
 			return coroutine;
-		}
-
-		public void StopAllCoroutines()
-		{
-			EngineHost.s_Coroutines.RemoveAll(c => c.m_Owner == this);
 		}
 
 		// Calls the method by name after delay seconds of scaled time.

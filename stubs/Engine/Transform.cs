@@ -12,7 +12,6 @@ namespace UnityEngine
 
 		public Vector3 position { get; set; }
 		public Quaternion rotation { get; set; } = Quaternion.identity;
-		public Vector3 localScale { get; set; } = Vector3.one;
 
 		public Transform parent
 		{
@@ -23,13 +22,6 @@ namespace UnityEngine
 		public Transform root
 		{
 			get { return m_Parent == null ? this : m_Parent.root; }
-		}
-
-		public int childCount { get { return m_Children.Count; } }
-
-		public Transform GetChild(int index)
-		{
-			return m_Children[index];
 		}
 
 		public void SetParent(Transform newParent)
