@@ -49,6 +49,8 @@ public class CouponSystem : MonoBehaviour
     private void OnEnable()
     {
         input_coupon.text = string.Empty;
+        // Closing the window stops DelayShowButton, so the button is shown again here.
+        btn_ClaimButton.gameObject.SetActive(true);
         bDoCheckCouponCode = false;
         bCouponCheckRequested = false;
     }

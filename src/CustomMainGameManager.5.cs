@@ -76,11 +76,24 @@ public partial class CustomMainGameManager : MonoBehaviour
 
 	//Updates build dialogs and buttons
 	//-------------------------------------------------------------------
+	// Set once the closed time has come off the timers in this run of the app.
+	static bool b_ClosedTimeSubtracted;
+
+	[RuntimeInitializeOnLoadMethod]
+	static void ResetOnAppStart()
+	{
+		b_ClosedTimeSubtracted = false;
+	}
+
 	public void UpdateBuildDialogs() 
 	{
-		// Seconds the app was closed are subtracted once from the unlock timer and from every
-		// listed build timer, so this should run once per app open or the same closed time is
-		// counted again.
+		// Seconds the app was closed are subtracted once per app open from the unlock timer and
+		// from every listed build timer; later scene loads leave the timers as they are.
+		if(b_ClosedTimeSubtracted == true)
+		{
+			return;
+		}
+		b_ClosedTimeSubtracted = true;
 		float n_SecondsInGameClosed = Monetizer.instance.TimeInSecondsSinceLastTimeAppWasOpened();
 
 		//Update forced unlock dialog

@@ -72,9 +72,8 @@ public class CustomScript_MoveCharacterInMainMenu : MonoBehaviour
 		//this determines which sale tag or sale text object would be viaible for this merchandise
 		if(s_Sale.ToLower() == "sale")
 		{
-			// Reached only when s_Sale equals "sale" in any letter case. Any other value leaves
-			// the tag as the last HideLockedItemOverlay set it, and a null s_Sale throws on
-			// ToLower.
+			// Reached only when s_Sale equals "sale" in any letter case. Any other value hides
+			// the tag (below), and a null s_Sale throws on ToLower.
 			image_SaleBackground.gameObject.SetActive(true);
 
 			//Use this colors as reference below:
@@ -89,6 +88,10 @@ public class CustomScript_MoveCharacterInMainMenu : MonoBehaviour
 			// after an optional "#" or "0x". Shorter strings throw.
 			text_SaleText.color = hexToColor(s_SaleTextHexColor);
 			text_SaleText.text = s_SaleTextText;
+		}
+		else
+		{
+			image_SaleBackground.gameObject.SetActive(false);
 		}
 	}
 

@@ -131,11 +131,22 @@ public class Monetizer : MonoBehaviour
 	public void AddPlayerRank(int n_Amount)
 	{
 		AddToAmount("E1a69L7Qoq", n_Amount);
+		ReloadRank();
 	}
 
 	public void ForcePlayerRankAmount(int n_Amount)
 	{
 		SaveAmount("E1a69L7Qoq", n_Amount);
+		ReloadRank();
+	}
+
+	// The RankSystem on screen, if any, reloads the saved rank.
+	void ReloadRank()
+	{
+		if (RankSystem.instance != null)
+		{
+			RankSystem.instance.UpdateStats_2();
+		}
 	}
 
 	public int GetPlayerRank()
@@ -146,6 +157,10 @@ public class Monetizer : MonoBehaviour
 	public void ForceRankOrbAmount(int n_Amount)
 	{
 		SaveAmount("Tr955ovxQx", n_Amount);
+		if (RankSystem.instance != null)
+		{
+			RankSystem.instance.UpdateStats_1();
+		}
 	}
 
 	public void AddRankOrbs(int n_Amount)

@@ -135,6 +135,20 @@ namespace Tests
 		}
 
 		[Fact]
+		public void SetOrbsThenAddOrbsInOneSessionAddsToTheSetAmount()
+		{
+			Settings();
+			Claim("SETORBS55");
+			Run("click MessageBox_Confirm");
+			Frames(30);
+			Claim("ORBS20");
+			Assert.Equal("75", Pref("Tr955ovxQx"));
+			Frames(1);
+			Assert.Equal("RANK 7", TextOf("RankTitle"));
+			NoErrors();
+		}
+
+		[Fact]
 		public void TwentyFirstCodePushesTheFirstOutOfMemory()
 		{
 			Settings();

@@ -42,6 +42,25 @@ namespace Tests
 		}
 
 		[Fact]
+		public void SecondStartAfterAnOldVersionResetKeepsTheProfile()
+		{
+			Start();
+			Frames(100);
+			SetPref("dsVEah8fei", "1.0.0");
+			Start();
+			Frames(100);
+			Assert.Equal("level_tutorial", SceneName());
+			SetPref("hFirseL", "2");
+			SetPref(Gold, "301");
+			Start();
+			Frames(100);
+			Assert.Equal("2_MainMenu", SceneName());
+			Assert.Equal("301", Pref(Gold));
+			Assert.Equal("2", Pref("n56W3KmjWi"));
+			NoErrors();
+		}
+
+		[Fact]
 		public void TutorialStepsFollowPickupsAndFinishPaysReward()
 		{
 			Start("1_SplashScreen");
@@ -94,6 +113,20 @@ namespace Tests
 			Assert.Equal("0", Pref("5vN7v4MD6p"));
 			Assert.Null(Find("UnlockOffer"));
 			Assert.NotNull(Find("PlayButton"));
+			NoErrors();
+		}
+
+		[Fact]
+		public void LockedCarNotOnSaleShowsNoSaleTag()
+		{
+			MainMenu();
+			Run("click NextCarButton");
+			Frames(1);
+			Assert.Equal("NEW!", TextOf("UnlockSaleText"));
+			Run("click NextCarButton");
+			Frames(1);
+			Assert.Equal("Horsedamus", TextOf("UnlockName"));
+			Assert.Null(Find("UnlockSaleTag"));
 			NoErrors();
 		}
 

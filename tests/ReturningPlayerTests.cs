@@ -52,6 +52,26 @@ namespace Tests
 			NoErrors();
 		}
 
+		[Fact]
+		public void ClosedTimeComesOffOnceOverSplashMenuRaceAndMenu()
+		{
+			Profile(TimeSpan.FromSeconds(300), "6xS07VzQuo_1_A", "1", "6xS07VzQuo_1_pid", "com.brilavel.car_1_red",
+				"6xS07VzQuo_1_ot", "1000", "com.brilavel.car_1_red_timer", "1000", "c2IE7YfRTc_1_ot_timer", "1000");
+			Start();
+			Frames(100);
+			Assert.Equal("2_MainMenu", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+			Run("click PlayButton", "click LevelTile1", "click PlayLevelButton");
+			Frames(5);
+			Run("call CustomMainGameManager EndOfLevelGameplayCompleted");
+			Frames(80);
+			Run("click ContinueButton");
+			Frames(5);
+			Assert.NotNull(Find("PlayButton"));
+			Assert.InRange(float.Parse(Pref("com.brilavel.car_1_red_timer")), 690f, 700.5f);
+			Assert.InRange(float.Parse(Pref("c2IE7YfRTc_1_ot_timer")), 500f, 700.5f);
+			NoErrors();
+		}
+
 		// A gift counter is reset only once it is used up (3) and a day has passed.
 		[Theory]
 		[InlineData(25, "3", "0")]

@@ -66,6 +66,8 @@ namespace MoreMountains.HighroadEngine
 			// tutorial flag says.
 			if(s_VersionCode != _CustomMainGameManager.s_VersionCode){
 				_CustomMainGameManager.RecreateNewPlayerPrefs();
+				// Saved as the first launch saves it, so the next start is an ordinary one.
+				DataIO.instance.SaveData("n56W3KmjWi", "1", false);
 				
 				//Opening File for first time - to be shown the tutorial.
 				LoadingSceneManager.LoadScene("level_tutorial");
