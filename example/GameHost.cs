@@ -227,8 +227,8 @@ namespace Example
 			property.SetValue(component, Convert(property.PropertyType, s_Value));
 		}
 
-		// The active scene and each active object, indented under its parent, with what a player
-		// sees of it.
+		// The active scene and each active object, indented under its parent, with where it stands
+		// (unless at the origin) and what a player sees of it.
 		public static void Screen()
 		{
 			StringBuilder sb = new StringBuilder("scene " + SceneManager.GetActiveScene().name + "\n");
@@ -249,6 +249,10 @@ namespace Example
 				return;
 			}
 			sb.Append(new string(' ', n_Depth * 2)).Append(t.gameObject.name);
+			if (t.position != Vector3.zero)
+			{
+				sb.Append(" at ").Append(t.position);
+			}
 			foreach (Component c in t.gameObject.GetComponents())
 			{
 				if (c is Text)

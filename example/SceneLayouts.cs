@@ -131,7 +131,7 @@ namespace Example
 			zone.go_ShopSaleText = Slots(15, k => Label("ZoneItem" + k + "_SaleText", zone.go_ShopItems[k - 1]));
 			zone.go_ShopLockObjects = Slots(15, k => Obj("ZoneItem" + k + "_Lock", zone.go_ShopItems[k - 1], false));
 			zone.go_ShopLockObjectsText = Slots(15, k => Label("ZoneItem" + k + "_LockText", zone.go_ShopLockObjects[k - 1]));
-			GameObject go_Build = Obj("BuildPanel", go_Zone, false);
+			GameObject go_Build = Panel("BuildPanel", go_Zone, false);
 			zone.go_DoingItemUpgrade = go_Build;
 			zone.img_BuildingItemProductImage = Picture("BuildItemImage", go_Build, false);
 			zone.prg_BuildingItem = Add<EnergyBar>(Obj("BuildBar", go_Build, false));
@@ -242,13 +242,15 @@ namespace Example
 		}
 
 		// Car k of the carousel: its body and four wheels, whose textures the paint and rim shops change.
+		// The engine moves no child with its parent, so the parts stay at the origin and only the
+		// car's own position tells where it stands.
 		static GameObject Car(int k, GameObject go_Mover)
 		{
 			GameObject go_Car = Solid("Car" + k, go_Mover, new Vector3(-10f, 0f, 0f));
-			Add<MeshRenderer>(Solid("character_color_change_" + k, go_Car, go_Car.transform.position));
+			Add<MeshRenderer>(Solid("character_color_change_" + k, go_Car, Vector3.zero));
 			foreach (string s_Wheel in new[] { "A", "B", "C", "D" })
 			{
-				Add<MeshRenderer>(Solid("character_rim_change_" + s_Wheel + "_" + k, go_Car, go_Car.transform.position));
+				Add<MeshRenderer>(Solid("character_rim_change_" + s_Wheel + "_" + k, go_Car, Vector3.zero));
 			}
 			return go_Car;
 		}
@@ -297,7 +299,7 @@ namespace Example
 			go_Rim.tag = "character_rim";
 			Add<MeshRenderer>(go_Rim);
 
-			for (int k = 1; k <= 5; k++)
+			for (int k = 1; k <= (b_Tutorial ? 5 : 160); k++)
 			{
 				Add<RotateObject>(Solid("GoldCoin" + k, null, new Vector3(0f, 1f, 15f * k)));
 			}
@@ -318,15 +320,16 @@ namespace Example
 			}
 		}
 
-		// Six steps; in the race a step's button resumes it and the last one finishes the tutorial,
-		// while in the main menu the step shown finishes it.
+		// Six steps; in the race step 1's button goes on to step 2, the others resume the race and
+		// the last one finishes the tutorial, while in the main menu the step shown finishes it.
 		static void Tutorial(CustomMainGameManager cmgm, bool b_InRace)
 		{
 			GameObject go_Overlay = Panel("TutorialOverlay", null, false);
 			cmgm.go_TutorialOverlay = go_Overlay;
 			cmgm.go_TutorialItems = Slots(6, k =>
 			{
-				GameObject go_Step = Press("TutorialStep" + k, go_Overlay, b_InRace && k < 6 ? (UnityAction)cmgm.TutorialResume : cmgm.TutorialsFinished, false).gameObject;
+				UnityAction action = b_InRace && k == 1 ? () => cmgm.TutorialStep(2) : b_InRace && k < 6 ? cmgm.TutorialResume : cmgm.TutorialsFinished;
+				GameObject go_Step = Press("TutorialStep" + k, go_Overlay, action, false).gameObject;
 				Label("TutorialStep" + k + "_Text", go_Step, "TUTORIAL " + k + " / 6");
 				return go_Step;
 			});

@@ -70,6 +70,9 @@ namespace Tests
 			Assert.NotNull(Find("TutorialStep1"));
 			Assert.Equal(0f, Time.timeScale);
 			Run("click TutorialStep1");
+			Assert.NotNull(Find("TutorialStep2"));
+			Assert.Equal(0f, Time.timeScale);
+			Run("click TutorialStep2");
 			Assert.Null(Find("TutorialOverlay"));
 			Assert.Equal(1f, Time.timeScale);
 
@@ -242,6 +245,10 @@ namespace Tests
 			Run("click ZoneItem1", "click MessageBox_Confirm");
 			Assert.NotNull(Find("BuildPanel"));
 			Assert.Equal("0", Pref(Gold));
+			SetPref(Gold, "100");
+			Run("click ZoneItem2");
+			Assert.Contains("[host] ZoneItem2 is covered by BuildPanel", Output);
+			Assert.Null(Find("MessageBox"));
 
 			Run("click BuildFinishLives");
 			Frames(1);
