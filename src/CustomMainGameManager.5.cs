@@ -74,8 +74,6 @@ public partial class CustomMainGameManager : MonoBehaviour
 		}
 	}
 
-	//Updates build dialogs and buttons
-	//-------------------------------------------------------------------
 	// Set once the closed time has come off the timers in this run of the app.
 	static bool b_ClosedTimeSubtracted;
 
@@ -85,6 +83,8 @@ public partial class CustomMainGameManager : MonoBehaviour
 		b_ClosedTimeSubtracted = false;
 	}
 
+	//Updates build dialogs and buttons
+	//-------------------------------------------------------------------
 	public void UpdateBuildDialogs() 
 	{
 		// Seconds the app was closed are subtracted once per app open from the unlock timer and
