@@ -1372,11 +1372,11 @@ public class CouponSystem : MonoBehaviour
                     iTween.ShakePosition(Monetizer.instance.msgbox_Reference.gameObject, new Vector3(-1.0f, -1.0f, -1.0f), 0.1f);
                 }
             }
-
-            bDoCheckCouponCode = false;
-            bCouponCheckRequested = false;
-            txt_ClaimButton.text = "CLAIM";  //-- 08/27/2016
         }
+
+        bDoCheckCouponCode = false;
+        bCouponCheckRequested = false;
+        txt_ClaimButton.text = "CLAIM";  //-- 08/27/2016
     }
 
     void UpdateCouponCodeUsedInFile(string sCoupon)

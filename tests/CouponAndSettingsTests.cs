@@ -87,6 +87,8 @@ namespace Tests
 			Claim(s_Code);
 			Assert.Equal(s_Title, TextOf("MessageBox_Title"));
 			Assert.Equal("0", Pref("y9x6Dz76y7"));
+			Frames(30);
+			Assert.Equal("CLAIM", TextOf("ClaimButtonText"));
 			NoErrors();
 		}
 
