@@ -153,7 +153,7 @@ public class CouponSystem : MonoBehaviour
                 coupon_url = RemoteSettings.GetString("s_CouponCodeServerLink", coupon_url);
 
                 WWW w = new WWW(coupon_url, form);
-                StartCoroutine(CouponCodeCheck(w));
+                StartCoroutine(CouponCodeCheck(w, sCouponCodeRequested));
             }
             else
             {
@@ -210,7 +210,9 @@ public class CouponSystem : MonoBehaviour
         }
     }
 
-    IEnumerator CouponCodeCheck(WWW w)
+    // The code asked for is handed in, so a second claim made while this reply is awaited cannot
+    // change which code this reply records as used.
+    IEnumerator CouponCodeCheck(WWW w, string sCouponCodeRequested)
     {
         string CouponResult = string.Empty;
 

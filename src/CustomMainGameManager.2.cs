@@ -491,8 +491,8 @@ public partial class CustomMainGameManager: MonoBehaviour {
 
 
     /// <summary>
-    /// Shows the end panel, reports the gold bucket, saves the star result under the scene name and
-    /// starts the end-screen animations. Ads follow only outside the tutorial.
+    /// Shows the end panel, reports the gold bucket, keeps the best star result under the scene
+    /// name and starts the end-screen animations. Ads follow only outside the tutorial.
     /// </summary>
     public void EndOfLevelGameplayCompleted()
     {
@@ -560,8 +560,13 @@ public partial class CustomMainGameManager: MonoBehaviour {
             n_Stars = 3;
         }
 
-        // Overwrites the level's previous result, even when the new result is lower.
-        DataIO.instance.SaveData(tc_Scene.name, n_Stars.ToString(), false);
+        // This race's stars go to the race result key for the star reveal. The level keeps its
+        // best result, so a replay with fewer stars does not lower it.
+        DataIO.instance.SaveData("c2IE7YfRTc_3", n_Stars.ToString(), false);
+        if (n_Stars > int.Parse(DataIO.instance.LoadData(tc_Scene.name, false)))
+        {
+            DataIO.instance.SaveData(tc_Scene.name, n_Stars.ToString(), false);
+        }
 
 
         // Disable joystick and keep it, so we can use it on 2nd window.

@@ -592,12 +592,10 @@ public partial class CustomMainGameManager : MonoBehaviour
 				if (n_EndOfLevelFrameCounter >= (int)(0.5 * n_FrameRate))
 				{
 					n_EndOfLevelFrameCounter = 0;
-					Scene sceneAgain = SceneManager.GetActiveScene();
-
-					// Star count for the star reveal is read under the active scene's name as the
-					// key, which is a different key from the one used for rank points above.
+					// Star count for the star reveal is this race's result, which is a different
+					// key from the one used for rank points above.
 					int n_StarValues = int.Parse(
-						DataIO.instance.LoadData(sceneAgain.name, false));
+						DataIO.instance.LoadData("c2IE7YfRTc_3", false));
 					if (n_StarValues == 1)
 					{
 						n_End_StarsCounter++;

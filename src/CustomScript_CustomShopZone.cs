@@ -78,11 +78,7 @@ public class CustomScript_CustomShopZone : MonoBehaviour
 
     void Start()
     {
-        // Start and OnEnable both subscribe. When the object starts enabled, both run, so the
-        // handlers are registered twice. One OnDisable removes only one copy of each.
-        Monetizer.event_onRewardedAdVideoCompleted += RewardPlayerAfterWatchingRewardedVideo;
-        RankSystem.event_onRankIncrease += RankIncreaseByUser;
-
+        // OnEnable subscribes the handlers and OnDisable removes them.
         ResetShopView();
     }
 

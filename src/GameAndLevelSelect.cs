@@ -168,7 +168,6 @@ public class GameAndLevelSelect : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-		Monetizer.event_onRewardedAdVideoCompleted += RewardPlayerAfterWatchingRewardedVideo;
     }
 
     void OnDisable()

@@ -206,6 +206,22 @@ namespace Tests
 			NoErrors();
 		}
 
+		[Fact]
+		public void ReplayWithFewerStarsKeepsTheLevelsBestAndRevealsThisRace()
+		{
+			Profile("level_1", "3");
+			Race();
+			Run("call CustomMainGameManager BoosterCoinCollectedWhilePlayingGame BoosterCoin1",
+				"call CustomMainGameManager BoosterCoinCollectedWhilePlayingGame BoosterCoin2",
+				"call CustomMainGameManager BoosterCoinCollectedWhilePlayingGame BoosterCoin3",
+				"call CustomMainGameManager EndOfLevelGameplayCompleted");
+			Frames(70);
+			Assert.Equal("3", Pref("level_1"));
+			Assert.NotNull(Find("EndStar1"));
+			Assert.Null(Find("EndStar2"));
+			Assert.NotNull(Find("ContinueButton"));
+		}
+
 		// One star each for a bonus of exactly 1, 150 gold or more and 3 booster coins or more;
 		// the tutorial always saves 3.
 		[Theory]
