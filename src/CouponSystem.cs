@@ -153,7 +153,9 @@ public class CouponSystem : MonoBehaviour
                 coupon_url = RemoteSettings.GetString("s_CouponCodeServerLink", coupon_url);
 
                 WWW w = new WWW(coupon_url, form);
-                StartCoroutine(CouponCodeCheck(w, sCouponCodeRequested));
+                // Runs on the game manager, so closing this window while the reply is awaited
+                // does not drop a coupon that the server has already taken.
+                main_game_code.StartCoroutine(CouponCodeCheck(w, sCouponCodeRequested));
             }
             else
             {

@@ -70,6 +70,18 @@ namespace Tests
 			NoErrors();
 		}
 
+		[Fact]
+		public void CouponClaimedJustBeforeTheWindowClosesStillPays()
+		{
+			Settings();
+			Run("type CouponInput ONCEGOLD", "click ClaimButton", "frames 1", "click SettingsClose");
+			Frames(2);
+			Assert.Equal("Coupon Code Success!", TextOf("MessageBox_Title"));
+			Assert.Equal("250", Pref("y9x6Dz76y7"));
+			Assert.Equal("ONCEGOLD", Pref("G8Lp7o7sR6_1"));
+			NoErrors();
+		}
+
 		[Theory]
 		[InlineData("", "", false, "Coupon Code Error")]
 		[InlineData("GOLD500", "GOLD500", false, "Coupon Code Already Used!")]
