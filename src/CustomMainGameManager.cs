@@ -487,8 +487,8 @@ public partial class CustomMainGameManager : MonoBehaviour {
 
         SetupAllStoreAndShopItems();
 
-        // These handlers are added every time Start runs and are never removed here, so each scene
-        // load adds another subscription.
+        // These handlers are added every time Start runs; OnDisable and OnDestroy remove them when
+        // the scene is left, so each scene's manager holds one subscription.
         Monetizer.event_onRewardedAdVideoCompleted += RewardPlayerAfterWatchingRewardedVideo;
         Monetizer.event_onProductPurchasedSuccessfully += IAPSuccess;
 
