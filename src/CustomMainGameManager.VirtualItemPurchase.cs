@@ -216,103 +216,92 @@ public partial class CustomMainGameManager : MonoBehaviour {
 		
 		//1. Rim1
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_1_rim1") {
-			// The ID is copied into a local only to build the path, e.g.
-			// "Materials/com.brilavel.car_1_rim1". The same texture is applied to all four wheel
-			// objects, A to D.
-			string s_Rim1 = s_VirtualItemIDToPurchase;
+			// The texture path is built from the ID, e.g. "Materials/com.brilavel.car_1_rim1". The
+			// same texture is applied to all four wheel objects, A to D.
 			// The four wheels are changed one after another. If a later Find returns null, the
 			// earlier wheels keep the new rim, the exception skips the save below, and the car is
 			// left partly changed on screen.
-			GameObject.Find ("character_rim_change_A_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim1) as Texture;
-			GameObject.Find ("character_rim_change_B_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim1) as Texture;
-			GameObject.Find ("character_rim_change_C_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim1) as Texture;
-			GameObject.Find ("character_rim_change_D_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim1) as Texture;
+			GameObject.Find ("character_rim_change_A_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			// All ten rims for car 1 share this key, ending in _1_2, so only the latest rim is
 			// kept.
 			DataIO.instance.SaveData("6xS07VzQuo_1_2", s_VirtualItemIDToPurchase, false);
 		}		
 		//2. Rim2
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_1_rim2") {
-			string s_Rim2 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim2) as Texture;
-			GameObject.Find ("character_rim_change_B_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim2) as Texture;
-			GameObject.Find ("character_rim_change_C_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim2) as Texture;
-			GameObject.Find ("character_rim_change_D_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim2) as Texture;
+			GameObject.Find ("character_rim_change_A_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_1_2", s_VirtualItemIDToPurchase, false);
 		}	
 		//3. Rim3
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_1_rim3") {
-			string s_Rim3 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim3) as Texture;
-			GameObject.Find ("character_rim_change_B_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim3) as Texture;
-			GameObject.Find ("character_rim_change_C_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim3) as Texture;
-			GameObject.Find ("character_rim_change_D_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim3) as Texture;
+			GameObject.Find ("character_rim_change_A_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_1_2", s_VirtualItemIDToPurchase, false);
 		}	
 		//4. Rim4
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_1_rim4") {
-			string s_Rim4 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim4) as Texture;
-			GameObject.Find ("character_rim_change_B_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim4) as Texture;
-			GameObject.Find ("character_rim_change_C_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim4) as Texture;
-			GameObject.Find ("character_rim_change_D_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim4) as Texture;
+			GameObject.Find ("character_rim_change_A_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_1_2", s_VirtualItemIDToPurchase, false);
 		}	
 		//5. Rim5
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_1_rim5") {
-			string s_Rim5 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim5) as Texture;
-			GameObject.Find ("character_rim_change_B_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim5) as Texture;
-			GameObject.Find ("character_rim_change_C_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim5) as Texture;
-			GameObject.Find ("character_rim_change_D_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim5) as Texture;
+			GameObject.Find ("character_rim_change_A_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_1_2", s_VirtualItemIDToPurchase, false);
 		}	
 		//6. Rim6
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_1_rim6") {
-			string s_Rim6 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim6) as Texture;
-			GameObject.Find ("character_rim_change_B_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim6) as Texture;
-			GameObject.Find ("character_rim_change_C_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim6) as Texture;
-			GameObject.Find ("character_rim_change_D_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim6) as Texture;
+			GameObject.Find ("character_rim_change_A_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_1_2", s_VirtualItemIDToPurchase, false);
 		}	
 		//7. Rim7
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_1_rim7") {
-			string s_Rim7 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim7) as Texture;
-			GameObject.Find ("character_rim_change_B_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim7) as Texture;
-			GameObject.Find ("character_rim_change_C_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim7) as Texture;
-			GameObject.Find ("character_rim_change_D_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim7) as Texture;
+			GameObject.Find ("character_rim_change_A_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_1_2", s_VirtualItemIDToPurchase, false);
 		}	
 		//8. Rim8
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_1_rim8") {
-			string s_Rim8 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim8) as Texture;
-			GameObject.Find ("character_rim_change_B_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim8) as Texture;
-			GameObject.Find ("character_rim_change_C_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim8) as Texture;
-			GameObject.Find ("character_rim_change_D_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim8) as Texture;
+			GameObject.Find ("character_rim_change_A_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_1_2", s_VirtualItemIDToPurchase, false);
 		}	
 		//9. Rim9
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_1_rim9") {
-			string s_Rim9 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim9) as Texture;
-			GameObject.Find ("character_rim_change_B_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim9) as Texture;
-			GameObject.Find ("character_rim_change_C_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim9) as Texture;
-			GameObject.Find ("character_rim_change_D_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim9) as Texture;
+			GameObject.Find ("character_rim_change_A_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_1_2", s_VirtualItemIDToPurchase, false);
 		}
 		//10. Rim10
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_1_rim10") {
 			// String == is an exact match, so "com.brilavel.car_1_rim10" never falls into the rim1
 			// branch even though it starts with the same characters.
-			string s_Rim10 = s_VirtualItemIDToPurchase;
 			// Same four wheel updates as the other rims, with the rim10 texture.
-			GameObject.Find ("character_rim_change_A_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim10) as Texture;
-			GameObject.Find ("character_rim_change_B_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim10) as Texture;
-			GameObject.Find ("character_rim_change_C_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim10) as Texture;
-			GameObject.Find ("character_rim_change_D_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim10) as Texture;
+			GameObject.Find ("character_rim_change_A_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_1").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_1_2", s_VirtualItemIDToPurchase, false);
 		}
 		
@@ -360,94 +349,84 @@ public partial class CustomMainGameManager : MonoBehaviour {
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_2_rim1") {
 			// Car 2 rims go to the wheel objects ending in _2, e.g.
 			// "Materials/com.brilavel.car_2_rim1".
-			string s_Rim1 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim1) as Texture;
-			GameObject.Find ("character_rim_change_B_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim1) as Texture;
-			GameObject.Find ("character_rim_change_C_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim1) as Texture;
-			GameObject.Find ("character_rim_change_D_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim1) as Texture;
+			GameObject.Find ("character_rim_change_A_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			// This key is shared by all ten car 2 rims and is kept apart from the car 2 paint key.
 			DataIO.instance.SaveData("6xS07VzQuo_2_2", s_VirtualItemIDToPurchase, false);
 		}		
 		//2. Rim2
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_2_rim2") {
-			string s_Rim2 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim2) as Texture;
-			GameObject.Find ("character_rim_change_B_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim2) as Texture;
-			GameObject.Find ("character_rim_change_C_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim2) as Texture;
-			GameObject.Find ("character_rim_change_D_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim2) as Texture;
+			GameObject.Find ("character_rim_change_A_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_2_2", s_VirtualItemIDToPurchase, false);
 		}	
 		//3. Rim3
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_2_rim3") {
-			string s_Rim3 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim3) as Texture;
-			GameObject.Find ("character_rim_change_B_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim3) as Texture;
-			GameObject.Find ("character_rim_change_C_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim3) as Texture;
-			GameObject.Find ("character_rim_change_D_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim3) as Texture;
+			GameObject.Find ("character_rim_change_A_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_2_2", s_VirtualItemIDToPurchase, false);
 		}	
 		//4. Rim4
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_2_rim4") {
-			string s_Rim4 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim4) as Texture;
-			GameObject.Find ("character_rim_change_B_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim4) as Texture;
-			GameObject.Find ("character_rim_change_C_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim4) as Texture;
-			GameObject.Find ("character_rim_change_D_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim4) as Texture;
+			GameObject.Find ("character_rim_change_A_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_2_2", s_VirtualItemIDToPurchase, false);
 		}	
 		//5. Rim5
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_2_rim5") {
-			string s_Rim5 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim5) as Texture;
-			GameObject.Find ("character_rim_change_B_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim5) as Texture;
-			GameObject.Find ("character_rim_change_C_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim5) as Texture;
-			GameObject.Find ("character_rim_change_D_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim5) as Texture;
+			GameObject.Find ("character_rim_change_A_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_2_2", s_VirtualItemIDToPurchase, false);
 		}	
 		//6. Rim6
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_2_rim6") {
-			string s_Rim6 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim6) as Texture;
-			GameObject.Find ("character_rim_change_B_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim6) as Texture;
-			GameObject.Find ("character_rim_change_C_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim6) as Texture;
-			GameObject.Find ("character_rim_change_D_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim6) as Texture;
+			GameObject.Find ("character_rim_change_A_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_2_2", s_VirtualItemIDToPurchase, false);
 		}	
 		//7. Rim7
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_2_rim7") {
-			string s_Rim7 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim7) as Texture;
-			GameObject.Find ("character_rim_change_B_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim7) as Texture;
-			GameObject.Find ("character_rim_change_C_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim7) as Texture;
-			GameObject.Find ("character_rim_change_D_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim7) as Texture;
+			GameObject.Find ("character_rim_change_A_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_2_2", s_VirtualItemIDToPurchase, false);
 		}	
 		//8. Rim8
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_2_rim8") {
-			string s_Rim8 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim8) as Texture;
-			GameObject.Find ("character_rim_change_B_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim8) as Texture;
-			GameObject.Find ("character_rim_change_C_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim8) as Texture;
-			GameObject.Find ("character_rim_change_D_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim8) as Texture;
+			GameObject.Find ("character_rim_change_A_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_2_2", s_VirtualItemIDToPurchase, false);
 		}	
 		//9. Rim9
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_2_rim9") {
-			string s_Rim9 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim9) as Texture;
-			GameObject.Find ("character_rim_change_B_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim9) as Texture;
-			GameObject.Find ("character_rim_change_C_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim9) as Texture;
-			GameObject.Find ("character_rim_change_D_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim9) as Texture;
+			GameObject.Find ("character_rim_change_A_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_2_2", s_VirtualItemIDToPurchase, false);
 		}
 		//10. Rim10
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_2_rim10") {
 			// An exact match again: rim10 does not clash with the rim1 branch.
-			string s_Rim10 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim10) as Texture;
-			GameObject.Find ("character_rim_change_B_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim10) as Texture;
-			GameObject.Find ("character_rim_change_C_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim10) as Texture;
-			GameObject.Find ("character_rim_change_D_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim10) as Texture;
+			GameObject.Find ("character_rim_change_A_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_2").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_2_2", s_VirtualItemIDToPurchase, false);
 		}
 		
@@ -493,93 +472,83 @@ public partial class CustomMainGameManager : MonoBehaviour {
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_3_rim1") {
 			// Car 3 rims update the four wheel objects ending in _3. If any Find fails, the save
 			// below is skipped.
-			string s_Rim1 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim1) as Texture;
-			GameObject.Find ("character_rim_change_B_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim1) as Texture;
-			GameObject.Find ("character_rim_change_C_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim1) as Texture;
-			GameObject.Find ("character_rim_change_D_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim1) as Texture;
+			GameObject.Find ("character_rim_change_A_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			// All ten car 3 rims share this key.
 			DataIO.instance.SaveData("6xS07VzQuo_3_2", s_VirtualItemIDToPurchase, false);
 		}		
 		//2. Rim2
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_3_rim2") {
-			string s_Rim2 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim2) as Texture;
-			GameObject.Find ("character_rim_change_B_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim2) as Texture;
-			GameObject.Find ("character_rim_change_C_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim2) as Texture;
-			GameObject.Find ("character_rim_change_D_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim2) as Texture;
+			GameObject.Find ("character_rim_change_A_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_3_2", s_VirtualItemIDToPurchase, false);
 		}	
 		//3. Rim3
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_3_rim3") {
-			string s_Rim3 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim3) as Texture;
-			GameObject.Find ("character_rim_change_B_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim3) as Texture;
-			GameObject.Find ("character_rim_change_C_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim3) as Texture;
-			GameObject.Find ("character_rim_change_D_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim3) as Texture;
+			GameObject.Find ("character_rim_change_A_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_3_2", s_VirtualItemIDToPurchase, false);
 		}	
 		//4. Rim4
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_3_rim4") {
-			string s_Rim4 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim4) as Texture;
-			GameObject.Find ("character_rim_change_B_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim4) as Texture;
-			GameObject.Find ("character_rim_change_C_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim4) as Texture;
-			GameObject.Find ("character_rim_change_D_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim4) as Texture;
+			GameObject.Find ("character_rim_change_A_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_3_2", s_VirtualItemIDToPurchase, false);
 		}	
 		//5. Rim5
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_3_rim5") {
-			string s_Rim5 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim5) as Texture;
-			GameObject.Find ("character_rim_change_B_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim5) as Texture;
-			GameObject.Find ("character_rim_change_C_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim5) as Texture;
-			GameObject.Find ("character_rim_change_D_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim5) as Texture;
+			GameObject.Find ("character_rim_change_A_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_3_2", s_VirtualItemIDToPurchase, false);
 		}	
 		//6. Rim6
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_3_rim6") {
-			string s_Rim6 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim6) as Texture;
-			GameObject.Find ("character_rim_change_B_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim6) as Texture;
-			GameObject.Find ("character_rim_change_C_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim6) as Texture;
-			GameObject.Find ("character_rim_change_D_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim6) as Texture;
+			GameObject.Find ("character_rim_change_A_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_3_2", s_VirtualItemIDToPurchase, false);
 		}	
 		//7. Rim7
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_3_rim7") {
-			string s_Rim7 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim7) as Texture;
-			GameObject.Find ("character_rim_change_B_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim7) as Texture;
-			GameObject.Find ("character_rim_change_C_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim7) as Texture;
-			GameObject.Find ("character_rim_change_D_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim7) as Texture;
+			GameObject.Find ("character_rim_change_A_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_3_2", s_VirtualItemIDToPurchase, false);
 		}	
 		//8. Rim8
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_3_rim8") {
-			string s_Rim8 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim8) as Texture;
-			GameObject.Find ("character_rim_change_B_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim8) as Texture;
-			GameObject.Find ("character_rim_change_C_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim8) as Texture;
-			GameObject.Find ("character_rim_change_D_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim8) as Texture;
+			GameObject.Find ("character_rim_change_A_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_3_2", s_VirtualItemIDToPurchase, false);
 		}	
 		//9. Rim9
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_3_rim9") {
-			string s_Rim9 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim9) as Texture;
-			GameObject.Find ("character_rim_change_B_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim9) as Texture;
-			GameObject.Find ("character_rim_change_C_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim9) as Texture;
-			GameObject.Find ("character_rim_change_D_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim9) as Texture;
+			GameObject.Find ("character_rim_change_A_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_3_2", s_VirtualItemIDToPurchase, false);
 		}
 		//10. Rim10
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_3_rim10") {
-			string s_Rim10 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim10) as Texture;
-			GameObject.Find ("character_rim_change_B_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim10) as Texture;
-			GameObject.Find ("character_rim_change_C_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim10) as Texture;
-			GameObject.Find ("character_rim_change_D_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim10) as Texture;
+			GameObject.Find ("character_rim_change_A_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_3").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_3_2", s_VirtualItemIDToPurchase, false);
 		}
 		
@@ -625,93 +594,83 @@ public partial class CustomMainGameManager : MonoBehaviour {
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_4_rim1") {
 			// Car 4 rims update the four wheel objects ending in _4. If any Find fails, the save
 			// below is skipped.
-			string s_Rim1 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim1) as Texture;
-			GameObject.Find ("character_rim_change_B_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim1) as Texture;
-			GameObject.Find ("character_rim_change_C_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim1) as Texture;
-			GameObject.Find ("character_rim_change_D_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim1) as Texture;
+			GameObject.Find ("character_rim_change_A_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			// All ten car 4 rims share this key.
 			DataIO.instance.SaveData("6xS07VzQuo_4_2", s_VirtualItemIDToPurchase, false);
 		}		
 		//2. Rim2
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_4_rim2") {
-			string s_Rim2 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim2) as Texture;
-			GameObject.Find ("character_rim_change_B_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim2) as Texture;
-			GameObject.Find ("character_rim_change_C_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim2) as Texture;
-			GameObject.Find ("character_rim_change_D_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim2) as Texture;
+			GameObject.Find ("character_rim_change_A_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_4_2", s_VirtualItemIDToPurchase, false);
 		}	
 		//3. Rim3
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_4_rim3") {
-			string s_Rim3 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim3) as Texture;
-			GameObject.Find ("character_rim_change_B_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim3) as Texture;
-			GameObject.Find ("character_rim_change_C_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim3) as Texture;
-			GameObject.Find ("character_rim_change_D_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim3) as Texture;
+			GameObject.Find ("character_rim_change_A_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_4_2", s_VirtualItemIDToPurchase, false);
 		}	
 		//4. Rim4
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_4_rim4") {
-			string s_Rim4 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim4) as Texture;
-			GameObject.Find ("character_rim_change_B_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim4) as Texture;
-			GameObject.Find ("character_rim_change_C_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim4) as Texture;
-			GameObject.Find ("character_rim_change_D_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim4) as Texture;
+			GameObject.Find ("character_rim_change_A_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_4_2", s_VirtualItemIDToPurchase, false);
 		}	
 		//5. Rim5
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_4_rim5") {
-			string s_Rim5 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim5) as Texture;
-			GameObject.Find ("character_rim_change_B_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim5) as Texture;
-			GameObject.Find ("character_rim_change_C_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim5) as Texture;
-			GameObject.Find ("character_rim_change_D_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim5) as Texture;
+			GameObject.Find ("character_rim_change_A_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_4_2", s_VirtualItemIDToPurchase, false);
 		}	
 		//6. Rim6
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_4_rim6") {
-			string s_Rim6 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim6) as Texture;
-			GameObject.Find ("character_rim_change_B_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim6) as Texture;
-			GameObject.Find ("character_rim_change_C_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim6) as Texture;
-			GameObject.Find ("character_rim_change_D_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim6) as Texture;
+			GameObject.Find ("character_rim_change_A_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_4_2", s_VirtualItemIDToPurchase, false);
 		}	
 		//7. Rim7
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_4_rim7") {
-			string s_Rim7 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim7) as Texture;
-			GameObject.Find ("character_rim_change_B_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim7) as Texture;
-			GameObject.Find ("character_rim_change_C_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim7) as Texture;
-			GameObject.Find ("character_rim_change_D_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim7) as Texture;
+			GameObject.Find ("character_rim_change_A_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_4_2", s_VirtualItemIDToPurchase, false);
 		}	
 		//8. Rim8
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_4_rim8") {
-			string s_Rim8 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim8) as Texture;
-			GameObject.Find ("character_rim_change_B_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim8) as Texture;
-			GameObject.Find ("character_rim_change_C_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim8) as Texture;
-			GameObject.Find ("character_rim_change_D_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim8) as Texture;
+			GameObject.Find ("character_rim_change_A_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_4_2", s_VirtualItemIDToPurchase, false);
 		}	
 		//9. Rim9
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_4_rim9") {
-			string s_Rim9 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim9) as Texture;
-			GameObject.Find ("character_rim_change_B_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim9) as Texture;
-			GameObject.Find ("character_rim_change_C_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim9) as Texture;
-			GameObject.Find ("character_rim_change_D_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim9) as Texture;
+			GameObject.Find ("character_rim_change_A_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_4_2", s_VirtualItemIDToPurchase, false);
 		}
 		//10. Rim10
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_4_rim10") {
-			string s_Rim10 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim10) as Texture;
-			GameObject.Find ("character_rim_change_B_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim10) as Texture;
-			GameObject.Find ("character_rim_change_C_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim10) as Texture;
-			GameObject.Find ("character_rim_change_D_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim10) as Texture;
+			GameObject.Find ("character_rim_change_A_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_4").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_4_2", s_VirtualItemIDToPurchase, false);
 		}
 		
@@ -757,95 +716,85 @@ public partial class CustomMainGameManager : MonoBehaviour {
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_5_rim1") {
 			// Car 5 rims update the four wheel objects ending in _5. If any Find fails, the save
 			// below is skipped.
-			string s_Rim1 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim1) as Texture;
-			GameObject.Find ("character_rim_change_B_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim1) as Texture;
-			GameObject.Find ("character_rim_change_C_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim1) as Texture;
-			GameObject.Find ("character_rim_change_D_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim1) as Texture;
+			GameObject.Find ("character_rim_change_A_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			// All ten car 5 rims share this key.
 			DataIO.instance.SaveData("6xS07VzQuo_5_2", s_VirtualItemIDToPurchase, false);
 		}		
 		//2. Rim2
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_5_rim2") {
-			string s_Rim2 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim2) as Texture;
-			GameObject.Find ("character_rim_change_B_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim2) as Texture;
-			GameObject.Find ("character_rim_change_C_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim2) as Texture;
-			GameObject.Find ("character_rim_change_D_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim2) as Texture;
+			GameObject.Find ("character_rim_change_A_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_5_2", s_VirtualItemIDToPurchase, false);
 		}	
 		//3. Rim3
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_5_rim3") {
-			string s_Rim3 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim3) as Texture;
-			GameObject.Find ("character_rim_change_B_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim3) as Texture;
-			GameObject.Find ("character_rim_change_C_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim3) as Texture;
-			GameObject.Find ("character_rim_change_D_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim3) as Texture;
+			GameObject.Find ("character_rim_change_A_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_5_2", s_VirtualItemIDToPurchase, false);
 		}	
 		//4. Rim4
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_5_rim4") {
-			string s_Rim4 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim4) as Texture;
-			GameObject.Find ("character_rim_change_B_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim4) as Texture;
-			GameObject.Find ("character_rim_change_C_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim4) as Texture;
-			GameObject.Find ("character_rim_change_D_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim4) as Texture;
+			GameObject.Find ("character_rim_change_A_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_5_2", s_VirtualItemIDToPurchase, false);
 		}	
 		//5. Rim5
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_5_rim5") {
-			string s_Rim5 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim5) as Texture;
-			GameObject.Find ("character_rim_change_B_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim5) as Texture;
-			GameObject.Find ("character_rim_change_C_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim5) as Texture;
-			GameObject.Find ("character_rim_change_D_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim5) as Texture;
+			GameObject.Find ("character_rim_change_A_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_5_2", s_VirtualItemIDToPurchase, false);
 		}	
 		//6. Rim6
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_5_rim6") {
-			string s_Rim6 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim6) as Texture;
-			GameObject.Find ("character_rim_change_B_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim6) as Texture;
-			GameObject.Find ("character_rim_change_C_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim6) as Texture;
-			GameObject.Find ("character_rim_change_D_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim6) as Texture;
+			GameObject.Find ("character_rim_change_A_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_5_2", s_VirtualItemIDToPurchase, false);
 		}	
 		//7. Rim7
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_5_rim7") {
-			string s_Rim7 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim7) as Texture;
-			GameObject.Find ("character_rim_change_B_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim7) as Texture;
-			GameObject.Find ("character_rim_change_C_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim7) as Texture;
-			GameObject.Find ("character_rim_change_D_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim7) as Texture;
+			GameObject.Find ("character_rim_change_A_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_5_2", s_VirtualItemIDToPurchase, false);
 		}	
 		//8. Rim8
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_5_rim8") {
-			string s_Rim8 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim8) as Texture;
-			GameObject.Find ("character_rim_change_B_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim8) as Texture;
-			GameObject.Find ("character_rim_change_C_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim8) as Texture;
-			GameObject.Find ("character_rim_change_D_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim8) as Texture;
+			GameObject.Find ("character_rim_change_A_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_5_2", s_VirtualItemIDToPurchase, false);
 		}	
 		//9. Rim9
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_5_rim9") {
-			string s_Rim9 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim9) as Texture;
-			GameObject.Find ("character_rim_change_B_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim9) as Texture;
-			GameObject.Find ("character_rim_change_C_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim9) as Texture;
-			GameObject.Find ("character_rim_change_D_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim9) as Texture;
+			GameObject.Find ("character_rim_change_A_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_5_2", s_VirtualItemIDToPurchase, false);
 		}
 		//10.Rim10
 		else if (s_VirtualItemIDToPurchase == "com.brilavel.car_5_rim10") {
 			// This is the last branch. An ID that reaches the end of every chain without a match
 			// leaves the scene and saved data unchanged.
-			string s_Rim10 = s_VirtualItemIDToPurchase;
-			GameObject.Find ("character_rim_change_A_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim10) as Texture;
-			GameObject.Find ("character_rim_change_B_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim10) as Texture;
-			GameObject.Find ("character_rim_change_C_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim10) as Texture;
-			GameObject.Find ("character_rim_change_D_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_Rim10) as Texture;
+			GameObject.Find ("character_rim_change_A_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_B_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_C_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
+			GameObject.Find ("character_rim_change_D_5").GetComponent<MeshRenderer>().material.mainTexture = Resources.Load ("Materials/" + s_VirtualItemIDToPurchase) as Texture;
 			DataIO.instance.SaveData("6xS07VzQuo_5_2", s_VirtualItemIDToPurchase, false);
 		}
 		
