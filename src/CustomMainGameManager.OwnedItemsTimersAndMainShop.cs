@@ -6,11 +6,10 @@ public partial class CustomMainGameManager : MonoBehaviour
 	//----------------------------------------------------------------------------------------------
 	public void DoVirtualItemCheckOnStart()
 	{
-		// Character slots are numbered from 1, so k = j + 1 builds the keys and object names for
+		// Character slots are numbered from 1, so k builds the keys and object names for
 		// characters 1..n_TotalCharactersInGame.
-		for(int i = n_TotalCharactersInGame, j = 0; j < i; j++)
+		for(int k = 1; k <= n_TotalCharactersInGame; k++)
 		{
-			int k = j + 1;
 			string s_CharacterColorChangeOwned = DataIO.instance.LoadData("6xS07VzQuo_" + k +"_1", false);
 			string s_CharacterRimChangeOwned = DataIO.instance.LoadData("6xS07VzQuo_" + k +"_2", false);
 			string s_WetCharacterActive = DataIO.instance.LoadData("6xS07VzQuo_" + k +"_3", false);
@@ -112,10 +111,8 @@ public partial class CustomMainGameManager : MonoBehaviour
 
 		//---------------------------------------------------------------------------------------------------------------------------
 		//Update each 'locked' items build timer/counter
-		for(int i = n_Total, j = 0; j < i; j++)
+		for(int k = 1; k <= n_Total; k++)
 		{
-			int k = j + 1;
-
 			// The build's prefab ID read here is the key prefix for that build's timer, so the
 			// timer is looked up through the ID and not through the slot number.
 			string s_LockedBuildPrefabID = DataIO.instance.LoadData("6xS07VzQuo_" + k + "_pid", false); 

@@ -38,21 +38,21 @@ public partial class CustomMainGameManager: MonoBehaviour {
                 DataIO.instance.AnalyticsUpdate("App Data", "Days Since Last Opened", "10+");
             }
 
-            string key2 = "com.brilavel.free_gold_1";
+            string s_Key = "com.brilavel.free_gold_1";
             // The counter is reset only once it has reached 3 and at least a day has passed since
             // the app was last opened. A counter below 3 is left as it is, whatever the elapsed
             // time.
-            if (int.Parse(DataIO.instance.LoadData(key2, false)) >= 3 &&
+            if (int.Parse(DataIO.instance.LoadData(s_Key, false)) >= 3 &&
                 Monetizer.instance.TimeInDaysSinceLastTimeAppWasOpened() >= 1)
             {
-                DataIO.instance.SaveData(key2, "0", false);
+                DataIO.instance.SaveData(s_Key, "0", false);
             }
 
-            key2 = "com.brilavel.free_lives_1";
-            if (int.Parse(DataIO.instance.LoadData(key2, false)) >= 3 &&
+            s_Key = "com.brilavel.free_lives_1";
+            if (int.Parse(DataIO.instance.LoadData(s_Key, false)) >= 3 &&
                 Monetizer.instance.TimeInDaysSinceLastTimeAppWasOpened() >= 1)
             {
-                DataIO.instance.SaveData(key2, "0", false);
+                DataIO.instance.SaveData(s_Key, "0", false);
             }
 
 
@@ -74,30 +74,30 @@ public partial class CustomMainGameManager: MonoBehaviour {
             // stored 0 selects the keys ending in _1_1 and _1_2. A stored value that is not an
             // integer makes int.Parse throw and stops the rest of this setup.
             int n_IndexOfActiveCar = int.Parse(DataIO.instance.LoadData("5vN7v4MD6p", false)) + 1;
-            GameObject[] GO_GameObject1 = GameObject.FindGameObjectsWithTag("character_body");
-            foreach (GameObject GO_GameObject2 in GO_GameObject1)
+            GameObject[] go_CharacterBodies = GameObject.FindGameObjectsWithTag("character_body");
+            foreach (GameObject go_CharacterBody in go_CharacterBodies)
             {
                 // Only meshes under the object named "player1" are repainted, so opponent cars
                 // with the same tag keep their own textures.
-                if (GO_GameObject2.transform.parent.name == "player1")
+                if (go_CharacterBody.transform.parent.name == "player1")
                 {
-                    string key2 = "6xS07VzQuo" + "_" + n_IndexOfActiveCar + "_1";
-                    string value = DataIO.instance.LoadData(key2, false);
+                    string s_Key = "6xS07VzQuo" + "_" + n_IndexOfActiveCar + "_1";
+                    string value = DataIO.instance.LoadData(s_Key, false);
                     // If no resource exists under "Materials/" with the saved name, the 'as
                     // Texture' cast gives null and the material loses its main texture. No error
                     // is raised.
-                    GO_GameObject2.GetComponent<MeshRenderer>().material.mainTexture = Resources.Load("Materials/" + value) as Texture;
+                    go_CharacterBody.GetComponent<MeshRenderer>().material.mainTexture = Resources.Load("Materials/" + value) as Texture;
                 }
             }
-            GameObject[] GO_GameObject3 = GameObject.FindGameObjectsWithTag("character_rim");
-            foreach (GameObject GO_GameObject4 in GO_GameObject3)
+            GameObject[] go_CharacterRims = GameObject.FindGameObjectsWithTag("character_rim");
+            foreach (GameObject go_CharacterRim in go_CharacterRims)
             {
-                if (GO_GameObject4.transform.parent.name == "player1")
+                if (go_CharacterRim.transform.parent.name == "player1")
                 {
-                    string key2 = "6xS07VzQuo" + "_" + n_IndexOfActiveCar + "_2";
-                    string texture_name = DataIO.instance.LoadData(key2, false);
+                    string s_Key = "6xS07VzQuo" + "_" + n_IndexOfActiveCar + "_2";
+                    string texture_name = DataIO.instance.LoadData(s_Key, false);
 
-                    GO_GameObject4.GetComponent<MeshRenderer>().material.mainTexture = Resources.Load("Materials/" + texture_name) as Texture;
+                    go_CharacterRim.GetComponent<MeshRenderer>().material.mainTexture = Resources.Load("Materials/" + texture_name) as Texture;
                 }
             }
 
@@ -503,32 +503,32 @@ public partial class CustomMainGameManager: MonoBehaviour {
         // This loaded value is overwritten below, because stars are recalculated from scratch on
         // every run.
         int n_Stars = int.Parse(DataIO.instance.LoadData("c2IE7YfRTc_3", false));
-        int n_BoostCoomter = int.Parse(DataIO.instance.LoadData("c2IE7YfRTc_4", false));
+        int n_BoosterCoins = int.Parse(DataIO.instance.LoadData("c2IE7YfRTc_4", false));
         int n_BoostsUsed = int.Parse(DataIO.instance.LoadData("c2IE7YfRTc_5", false));
         int n_BonusStar = int.Parse(DataIO.instance.LoadData("c2IE7YfRTc_7", false));
-        Scene tc_Scene = SceneManager.GetActiveScene();
+        Scene activeScene = SceneManager.GetActiveScene();
 
         // Buckets: under 50, 50-99, 100-199, 200-499 and 500+. For example, 150 gold is reported
         // as "100-199".
         if (n_Gold < 50)
         {
-            DataIO.instance.AnalyticsUpdate("App Data", "Gold Collected (" + tc_Scene.name + ")", "Below 50");
+            DataIO.instance.AnalyticsUpdate("App Data", "Gold Collected (" + activeScene.name + ")", "Below 50");
         }
         else if (n_Gold >= 50 && n_Gold < 100)
         {
-            DataIO.instance.AnalyticsUpdate("App Data", "Gold Collected (" + tc_Scene.name + ")", "50-99");
+            DataIO.instance.AnalyticsUpdate("App Data", "Gold Collected (" + activeScene.name + ")", "50-99");
         }
         else if (n_Gold >= 100 && n_Gold < 200)
         {
-            DataIO.instance.AnalyticsUpdate("App Data", "Gold Collected (" + tc_Scene.name + ")", "100-199");
+            DataIO.instance.AnalyticsUpdate("App Data", "Gold Collected (" + activeScene.name + ")", "100-199");
         }
         else if (n_Gold >= 200 && n_Gold < 500)
         {
-            DataIO.instance.AnalyticsUpdate("App Data", "Gold Collected (" + tc_Scene.name + ")", "200-499");
+            DataIO.instance.AnalyticsUpdate("App Data", "Gold Collected (" + activeScene.name + ")", "200-499");
         }
         else if (n_Gold >= 500)
         {
-            DataIO.instance.AnalyticsUpdate("App Data", "Gold Collected (" + tc_Scene.name + ")", "500+");
+            DataIO.instance.AnalyticsUpdate("App Data", "Gold Collected (" + activeScene.name + ")", "500+");
         }
 
 
@@ -544,7 +544,7 @@ public partial class CustomMainGameManager: MonoBehaviour {
         {
             n_Stars += 1;
         }
-        if (n_BoostCoomter >= 3)
+        if (n_BoosterCoins >= 3)
         {
             n_Stars += 1;
         }
@@ -555,7 +555,7 @@ public partial class CustomMainGameManager: MonoBehaviour {
 
 
         // Save stars for tutorial as if all was done.
-        if (tc_Scene.name == "level_tutorial")
+        if (activeScene.name == "level_tutorial")
         {
             n_Stars = 3;
         }
@@ -563,9 +563,9 @@ public partial class CustomMainGameManager: MonoBehaviour {
         // This race's stars go to the race result key for the star reveal. The level keeps its
         // best result, so a replay with fewer stars does not lower it.
         DataIO.instance.SaveData("c2IE7YfRTc_3", n_Stars.ToString(), false);
-        if (n_Stars > int.Parse(DataIO.instance.LoadData(tc_Scene.name, false)))
+        if (n_Stars > int.Parse(DataIO.instance.LoadData(activeScene.name, false)))
         {
-            DataIO.instance.SaveData(tc_Scene.name, n_Stars.ToString(), false);
+            DataIO.instance.SaveData(activeScene.name, n_Stars.ToString(), false);
         }
 
 
@@ -579,7 +579,7 @@ public partial class CustomMainGameManager: MonoBehaviour {
         b_StartEndOfLevelScreenFinalization = true;
 
         // Interstitials are shown only in the ad-only build and never after the tutorial.
-        if (tc_Scene.name != "level_tutorial" && b_AdOnlyVersion)
+        if (activeScene.name != "level_tutorial" && b_AdOnlyVersion)
         {
             Monetizer.instance.ShowInterstitial();
         }
@@ -592,8 +592,8 @@ public partial class CustomMainGameManager: MonoBehaviour {
     /// </summary>
     public void UpdateIndicators()
     {
-        int n_QueueCounter = int.Parse(DataIO.instance.LoadData("5vN7v4MD6p", false));
-        if (n_QueueCounter == 0)
+        int n_SelectedCharacter = int.Parse(DataIO.instance.LoadData("5vN7v4MD6p", false));
+        if (n_SelectedCharacter == 0)
         {
             int l_player_speed_value = 5;
             int l_need_gold_under_50_value = 10;
@@ -613,7 +613,7 @@ public partial class CustomMainGameManager: MonoBehaviour {
                     l_need_gold_under_50_value.ToString();
             }
         }
-        else if (n_QueueCounter == 1)
+        else if (n_SelectedCharacter == 1)
         {
             int l_player_speed_value = 5;
             int l_need_gold_under_50_value = 10;
@@ -631,7 +631,7 @@ public partial class CustomMainGameManager: MonoBehaviour {
                     l_need_gold_under_50_value.ToString();
             }
         }
-        else if (n_QueueCounter == 2)
+        else if (n_SelectedCharacter == 2)
         {
             int l_player_speed_value = 5;
             int l_need_gold_under_50_value = 10;
@@ -649,7 +649,7 @@ public partial class CustomMainGameManager: MonoBehaviour {
                     l_need_gold_under_50_value.ToString();
             }
         }
-        else if (n_QueueCounter == 3)
+        else if (n_SelectedCharacter == 3)
         {
             int l_player_speed_value = 5;
             int l_need_gold_under_50_value = 10;
@@ -667,7 +667,7 @@ public partial class CustomMainGameManager: MonoBehaviour {
                     l_need_gold_under_50_value.ToString();
             }
         }
-        else if (n_QueueCounter == 4)
+        else if (n_SelectedCharacter == 4)
         {
             int l_player_speed_value = 5;
             int l_need_gold_under_50_value = 10;

@@ -403,14 +403,14 @@ public partial class CustomMainGameManager : MonoBehaviour
 	{
 		// Both event handlers are removed on disable and again on destroy. Removing a handler that
 		// is not subscribed has no effect in C#, so the repeat is harmless.
-		Monetizer.event_onRewardedAdVideoCompleted -= new Monetizer.FinishedRewardedVideo(RewardPlayerAfterWatchingRewardedVideo);
+		Monetizer.event_onRewardedAdVideoCompleted -= RewardPlayerAfterWatchingRewardedVideo;
 		Monetizer.event_onProductPurchasedSuccessfully -= IAPSuccess;
 
 	}
 
 	void OnDestroy()
 	{
-		Monetizer.event_onRewardedAdVideoCompleted -= new Monetizer.FinishedRewardedVideo(RewardPlayerAfterWatchingRewardedVideo);
+		Monetizer.event_onRewardedAdVideoCompleted -= RewardPlayerAfterWatchingRewardedVideo;
 		Monetizer.event_onProductPurchasedSuccessfully -= IAPSuccess;
 
 	}
@@ -424,7 +424,7 @@ public partial class CustomMainGameManager : MonoBehaviour
 		// current rate. Counters below compare against it to turn seconds into frame counts; e.g.
 		// 600 frames over 10 s gives 60, so "one second" is 60 ticks. Early in a session, when
 		// Time.time is near zero, the value can be very large.
-		float n_FrameRate = ((float)Time.frameCount) / ((float)Time.time);
+		float n_FrameRate = Time.frameCount / Time.time;
 		Scene scene =  SceneManager.GetActiveScene();
 
 		if (scene.name != "2_MainMenu" && scene.name != "0_LoadingScreen" && scene.name != "1_SplashScreen")
@@ -464,7 +464,7 @@ public partial class CustomMainGameManager : MonoBehaviour
 
 		// Same frames-per-second estimate as in FixedUpdate. Every timer in Update counts frames
 		// against it, so timings drift if the real frame rate departs from the running average.
-		float n_FrameRate = ((float)Time.frameCount) / ((float)Time.time);
+		float n_FrameRate = Time.frameCount / Time.time;
 		Scene scene = SceneManager.GetActiveScene();
 
 
@@ -493,11 +493,11 @@ public partial class CustomMainGameManager : MonoBehaviour
 					DataIO.instance.LoadData("c2IE7YfRTc_2", false));
 				// The count-up step is one gold per frame; e.g. 300 gold at 60 fps would take 5 s,
 				// so the 2.5 s cap above cuts it short.
-				int iGoldCountIndex = 1;
+				int n_GoldCountStep = 1;
 				// The gold stage ends when the counter reaches the saved gold, or after about 2.5
 				// seconds' worth of frames, whichever comes first. The counter is then snapped to
 				// the full amount so a long count never shows a partial total.
-				if (n_GoldCountUp >= (int)n_StartGoldOnCheckPoint || (n_EndOfLevelFrameCounter >= ((float)2.5) * n_FrameRate))
+				if (n_GoldCountUp >= (int)n_StartGoldOnCheckPoint || (n_EndOfLevelFrameCounter >= 2.5f * n_FrameRate))
 				{
 					n_EndOfLevelFrameCounter = 0;
 					n_GoldCountUp = (int)n_StartGoldOnCheckPoint;
@@ -522,9 +522,9 @@ public partial class CustomMainGameManager : MonoBehaviour
 				}
 				else
 				{
-					if (n_EndOfLevelFrameCounter >= ((float)1f) * n_FrameRate || n_GoldCountUp < (int)n_StartGoldOnCheckPoint)
+					if (n_EndOfLevelFrameCounter >= 1f * n_FrameRate || n_GoldCountUp < (int)n_StartGoldOnCheckPoint)
 					{
-						n_GoldCountUp = n_GoldCountUp + iGoldCountIndex;
+						n_GoldCountUp = n_GoldCountUp + n_GoldCountStep;
 						txt_End_GoldCounter.text = n_GoldCountUp.ToString();
 						AudioSource audio_GoldCounterSound = gameObject.GetComponent<AudioSource>();
 						if (!audio_GoldCounterSound.isPlaying)
@@ -537,7 +537,7 @@ public partial class CustomMainGameManager : MonoBehaviour
 					}
 					else
 					{
-						n_GoldCountUp = n_GoldCountUp + iGoldCountIndex;
+						n_GoldCountUp = n_GoldCountUp + n_GoldCountStep;
 						txt_End_GoldCounter.text = n_GoldCountUp.ToString();
 						AudioSource audio_GoldCounterSound = gameObject.GetComponent<AudioSource>();
 						if (!audio_GoldCounterSound.isPlaying)
@@ -677,7 +677,7 @@ public partial class CustomMainGameManager : MonoBehaviour
 			{
 				n_RemainingCount = 0;
 			}
-			float n_Value = ((float)n_RemainingCount / (float)n_TotalFrameCountForBoost);
+			float n_Value = n_RemainingCount / n_TotalFrameCountForBoost;
 			prg_Booster.SetValueF(n_Value);
 			// A separate per-second counter ends the boost once whole seconds reach the boost
 			// time, independent of the bar value.
@@ -850,17 +850,6 @@ public partial class CustomMainGameManager : MonoBehaviour
 		string[] arr_Data = Monetizer.instance.GetProductData(s_VirtualItemIDToPurchase);
 		if (arr_Data != null)
 		{
-			string s_ProductID = arr_Data[0];
-			string s_Type = arr_Data[1];
-			string s_ItemLevel = arr_Data[3];
-			string s_Title = arr_Data[4];
-			string s_Icon_LockedSprite = arr_Data[5];
-			string s_Icon_UnlockedSprite = arr_Data[6];
-			string s_Description = arr_Data[7];
-			string s_Price = arr_Data[8];
-			string s_DisplayPrice = arr_Data[9];
-			string s_DisplayPriceCurrencyString = arr_Data[10];
-			string n_DisplayPriceCurrencyType = arr_Data[11];
 			string s_AddToAmount = arr_Data[12];
 
 

@@ -191,13 +191,11 @@ public partial class CustomMainGameManager : MonoBehaviour {
         {
             // This key holds the gold earned in the current race and is reset to "0" when a level
             // scene starts. Adding it once more doubles the total, so 40 earned becomes 80 shown.
-            int n_Gold = int.Parse(@DataIO.instance.LoadData("c2IE7YfRTc_2", false));
+            int n_Gold = int.Parse(DataIO.instance.LoadData("c2IE7YfRTc_2", false));
 
             Monetizer.instance.AddGold(n_Gold);
 
-            int n_Gold2 = (n_Gold * 2);
-
-            txt_End_GoldCounter.text = (n_Gold2).ToString();
+            txt_End_GoldCounter.text = (n_Gold * 2).ToString();
 
             iTween.PunchScale(txt_End_GoldCounter.gameObject, new Vector3(1, 1, 1), 1);
 
@@ -249,25 +247,13 @@ public partial class CustomMainGameManager : MonoBehaviour {
         {
             int n_TotalGems = Monetizer.instance.GetTotalGems();
 
-            string[] StringArray = Monetizer.instance.GetProductData(s_VirtualItemIDToPurchase);
+            string[] arr_Data = Monetizer.instance.GetProductData(s_VirtualItemIDToPurchase);
 
-            if (StringArray != null)
+            if (arr_Data != null)
             {
 
-                // The product record is read by fixed index: 6 is the gem cost and 12 the total
-                // amount. Index 2 is never read, and a record shorter than 13 entries throws.
-                string s_ProductID = StringArray[0];
-                string s_Name1 = StringArray[1];
-                string s_AmountPreview = StringArray[3];
-                string s_LevelUnlock = StringArray[4];
-                string s_TypeOfPurchase = StringArray[5];
-                string s_Cost = StringArray[6];
-                string s_Gold = StringArray[7];
-                string s_Lives = StringArray[8];
-                string s_RankOrbs = StringArray[9];
-                string s_Multiplier = StringArray[10];
-                string s_Seconds = StringArray[11];
-                string s_TotalAmount = StringArray[12];
+                // The product record is read by fixed index: 6 is the gem cost.
+                string s_Cost = arr_Data[6];
 
                 // The gems are removed only if the player has enough; when short, the gem shop
                 // opens and nothing is saved.
@@ -325,11 +311,9 @@ public partial class CustomMainGameManager : MonoBehaviour {
 
             DataIO.instance.AnalyticsUpdate("App Data", "rewarded ad view", "success (double gold) - cmgm");
 
-            int n_Gold = int.Parse(@DataIO.instance.LoadData("c2IE7YfRTc_2", false));
+            int n_Gold = int.Parse(DataIO.instance.LoadData("c2IE7YfRTc_2", false));
 
-            int n_Gold2 = (n_Gold * 2);
-
-            txt_End_GoldCounter.text = (n_Gold2).ToString();
+            txt_End_GoldCounter.text = (n_Gold * 2).ToString();
 
             iTween.PunchScale(txt_End_GoldCounter.gameObject, new Vector3(1, 1, 1), 1);
 
@@ -351,23 +335,12 @@ public partial class CustomMainGameManager : MonoBehaviour {
 
             DataIO.instance.AnalyticsUpdate("App Data", "rewarded ad view", "success - cmgm");
 
-            string[] StringArray = Monetizer.instance.GetProductData(s_VirtualItemIDToPurchase);
+            string[] arr_Data = Monetizer.instance.GetProductData(s_VirtualItemIDToPurchase);
 
-            if (StringArray != null)
+            if (arr_Data != null)
             {
 
-                string s_ProductID = StringArray[0];
-                string s_Name1 = StringArray[1];
-                string s_AmountPreview = StringArray[3];
-                string s_LevelUnlock = StringArray[4];
-                string s_TypeOfPurchase = StringArray[5];
-                string s_Cost = StringArray[6];
-                string s_Gold = StringArray[7];
-                string s_Lives = StringArray[8];
-                string s_RankOrbs = StringArray[9];
-                string s_Multiplier = StringArray[10];
-                string s_Seconds = StringArray[11];
-                string s_TotalAmount = StringArray[12];
+                string s_TotalAmount = arr_Data[12];
 
                 // Only these two item IDs give a reward here; any other ID clears the flags and
                 // logs the view but grants nothing.
@@ -393,22 +366,11 @@ public partial class CustomMainGameManager : MonoBehaviour {
     //Buy with Currency Amount with Ads / Rewarded Video -----------------------------
     public static void IAPSuccess (string s_ProductID) {
 
-		string[] StringArray = Monetizer.instance.GetProductData(s_ProductID);
+		string[] arr_Data = Monetizer.instance.GetProductData(s_ProductID);
 
-		if (StringArray != null) {
+		if (arr_Data != null) {
 
-			string s_Product = StringArray [0];
-			string s_Name1 = StringArray [1];
-			string s_AmountPreview = StringArray [3];
-			string s_LevelUnlock = StringArray [4];
-			string s_TypeOfPurchase = StringArray [5];
-			string s_Cost = StringArray [6];
-			string s_Gold = StringArray [7];
-			string s_Lives = StringArray [8];
-			string s_RankOrbs = StringArray [9];
-			string s_Multiplier = StringArray [10];
-			string s_Seconds = StringArray [11];
-			string s_TotalAmount = StringArray [12];
+			string s_TotalAmount = arr_Data [12];
 
 			// All six gem packs credit the amount from their product record; any other product ID
 			// grants nothing here.
@@ -600,6 +562,6 @@ public partial class CustomMainGameManager : MonoBehaviour {
     {
         // Destroying the persistent lobby manager stops it from carrying over into the next scene
         // load.
-        Destroy((PersistentSingleton<LocalLobbyManager>.Instance).gameObject);
+        Destroy(PersistentSingleton<LocalLobbyManager>.Instance.gameObject);
     }
 }
