@@ -206,33 +206,31 @@ public class CustomScript_CustomShopZone : MonoBehaviour
         for(int i = 0; i < n_ScrollListCount; i++)
         {
             go_ShopItems[i].SetActive(true);
-			string[] go_CurrentShopItem;
+			string[] arr_CurrentShopItem;
 			// As in ResetShopView, a missing product id leaves the record null and the field reads
 			// below throw.
-			if(Monetizer.instance.s_Products.TryGetValue(s_ProductIDsToShow[i].ToString(), out go_CurrentShopItem) == true){}			
-			string s_ImageName = go_CurrentShopItem[0];
-			string s_MinimumRankRequiredToPurchase = go_CurrentShopItem[1];
-			string s_ProductIDAndroid = go_CurrentShopItem[2];
-			string s_ProductIDApple = go_CurrentShopItem[3];
-			string s_ConsumableOrNonConsumable = go_CurrentShopItem[4];
-			string s_IAPOrGoldORGems = go_CurrentShopItem[5];
-			string s_TotalCost = go_CurrentShopItem[6];
-			string s_SaleItem = go_CurrentShopItem[7];
-			string s_SaleText = go_CurrentShopItem[8];
-			string s_SaleBackground = go_CurrentShopItem[9];
-			string s_SaleTextColor = go_CurrentShopItem[10];
-			string s_Description = go_CurrentShopItem[11];
+			Monetizer.instance.s_Products.TryGetValue(s_ProductIDsToShow[i], out arr_CurrentShopItem);
+			string s_ImageName = arr_CurrentShopItem[0];
+			string s_MinimumRankRequiredToPurchase = arr_CurrentShopItem[1];
+			string s_VirtualOrIAP = arr_CurrentShopItem[4];
+			string s_IAPOrGoldORGems = arr_CurrentShopItem[5];
+			string s_TotalCost = arr_CurrentShopItem[6];
+			string s_SaleItem = arr_CurrentShopItem[7];
+			string s_SaleText = arr_CurrentShopItem[8];
+			string s_SaleBackground = arr_CurrentShopItem[9];
+			string s_SaleTextColor = arr_CurrentShopItem[10];
+			string s_Description = arr_CurrentShopItem[11];
 
             // The stored rank is increased by one here, so items exactly one rank above the saved
             // value unlock right away when the rank-up event arrives.
             int n_RankForThisGroup = int.Parse(DataIO.instance.LoadData("E1a69L7Qoq")) + 1;
 			
-			if(s_ConsumableOrNonConsumable.ToLower() == "virtual" && s_IAPOrGoldORGems == "gold")
+			if(s_VirtualOrIAP.ToLower() == "virtual" && s_IAPOrGoldORGems == "gold")
 			{
 				s_TotalCost = RemoteSettings.GetInt(s_ImageName + ".goldprice", int.Parse(s_TotalCost)).ToString();
 				go_ShopItemPrice[i].text = s_TotalCost;
 			}
-			else if(s_ConsumableOrNonConsumable.ToLower() == "virtual" && s_IAPOrGoldORGems == "gems")
+			else if(s_VirtualOrIAP.ToLower() == "virtual" && s_IAPOrGoldORGems == "gems")
 			{
 				s_TotalCost = RemoteSettings.GetInt(s_ImageName + ".gemsprice", int.Parse(s_TotalCost)).ToString();
 				go_ShopItemPrice[i].text = s_TotalCost;
@@ -301,7 +299,7 @@ public class CustomScript_CustomShopZone : MonoBehaviour
 				go_ShopGoldImages[i].sprite = ShopGoldImage;
             }
 
-            Sprite ShopImage = Resources.Load<Sprite>(s_ProductIDsToShow[i].ToString());
+            Sprite ShopImage = Resources.Load<Sprite>(s_ProductIDsToShow[i]);
             go_ShopImages[i].sprite = ShopImage;
         }
     }
@@ -368,34 +366,33 @@ public class CustomScript_CustomShopZone : MonoBehaviour
         for(int i = 0; i < n_ScrollListCount; i++)
         {
             go_ShopItems[i].SetActive(true);
-			string[] go_CurrentShopItem;
-			// The result of TryGetValue is ignored. If the id is missing, go_CurrentShopItem is
+			string[] arr_CurrentShopItem;
+			// The result of TryGetValue is ignored. If the id is missing, arr_CurrentShopItem is
 			// null and the indexing below throws.
-			if(Monetizer.instance.s_Products.TryGetValue(s_ProductIDsToShow[i].ToString(), out go_CurrentShopItem) == true){}			
+			Monetizer.instance.s_Products.TryGetValue(s_ProductIDsToShow[i], out arr_CurrentShopItem);
 			// Each product record is read by position, and at least 12 fields are needed, from
 			// image name at 0 to description at 11.
-			string s_ImageName = go_CurrentShopItem[0];
-			string s_MinimumRankRequiredToPurchase = go_CurrentShopItem[1];
-			string s_ProductIDAndroid = go_CurrentShopItem[2];
-			string s_ProductIDApple = go_CurrentShopItem[3];
-			string s_ConsumableOrNonConsumable = go_CurrentShopItem[4];
-			string s_IAPOrGoldORGems = go_CurrentShopItem[5];
-			string s_TotalCost = go_CurrentShopItem[6];
-			string s_SaleItem = go_CurrentShopItem[7];
-			string s_SaleText = go_CurrentShopItem[8];
-			string s_SaleBackground = go_CurrentShopItem[9];
-			string s_SaleTextColor = go_CurrentShopItem[10];
-			string s_Description = go_CurrentShopItem[11];
+			string s_ImageName = arr_CurrentShopItem[0];
+			string s_MinimumRankRequiredToPurchase = arr_CurrentShopItem[1];
+			string s_ConsumableOrNonConsumable = arr_CurrentShopItem[3];
+			string s_VirtualOrIAP = arr_CurrentShopItem[4];
+			string s_IAPOrGoldORGems = arr_CurrentShopItem[5];
+			string s_TotalCost = arr_CurrentShopItem[6];
+			string s_SaleItem = arr_CurrentShopItem[7];
+			string s_SaleText = arr_CurrentShopItem[8];
+			string s_SaleBackground = arr_CurrentShopItem[9];
+			string s_SaleTextColor = arr_CurrentShopItem[10];
+			string s_Description = arr_CurrentShopItem[11];
 			
 			// Only virtual gold and gem items can have their price overridden by Remote Settings,
 			// keyed by image name. The stored cost must parse as an integer because it is the
 			// fallback value. Any other item shows its stored cost text as it is.
-			if(s_ConsumableOrNonConsumable.ToLower() == "virtual" && s_IAPOrGoldORGems == "gold")
+			if(s_VirtualOrIAP.ToLower() == "virtual" && s_IAPOrGoldORGems == "gold")
 			{
 				s_TotalCost = RemoteSettings.GetInt(s_ImageName + ".goldprice", int.Parse(s_TotalCost)).ToString();
 				go_ShopItemPrice[i].text = s_TotalCost;
 			}
-			else if(s_ConsumableOrNonConsumable.ToLower() == "virtual" && s_IAPOrGoldORGems == "gems")
+			else if(s_VirtualOrIAP.ToLower() == "virtual" && s_IAPOrGoldORGems == "gems")
 			{
 				s_TotalCost = RemoteSettings.GetInt(s_ImageName + ".gemsprice", int.Parse(s_TotalCost)).ToString();
 				go_ShopItemPrice[i].text = s_TotalCost;
@@ -460,9 +457,9 @@ public class CustomScript_CustomShopZone : MonoBehaviour
 				go_ShopSaleText[i].text = string.Empty;
 			}
 
-            // This test reads field 3, the Apple product id field, against "nonconsumable". An
-            // owned item's Purchased banner is drawn after the sale banner, so it replaces it.
-            if(s_ProductIDApple == "nonconsumable")
+            // An owned non-consumable item's Purchased banner is drawn after the sale banner, so it
+            // replaces it.
+            if(s_ConsumableOrNonConsumable == "nonconsumable")
             {
                 string s_OwnedNonConsumable = DataIO.instance.LoadData(s_ImageName);
                 if(s_OwnedNonConsumable == "1")
@@ -491,7 +488,7 @@ public class CustomScript_CustomShopZone : MonoBehaviour
 				go_ShopGoldImages[i].sprite = ShopGoldImage;
             }
 
-            Sprite ShopImage = Resources.Load<Sprite>(s_ProductIDsToShow[i].ToString());
+            Sprite ShopImage = Resources.Load<Sprite>(s_ProductIDsToShow[i]);
             go_ShopImages[i].sprite = ShopImage;
         }
         // The scroll menu is reset only after every slot is filled, so it works with the final set
@@ -640,10 +637,10 @@ public class CustomScript_CustomShopZone : MonoBehaviour
         int n_Lives = int.Parse(DataIO.instance.LoadData("6xS07VzQuo_" + n_JobCount + "_l"));
         n_Lives = RemoteSettings.GetInt("n_LivesToComplete", n_Lives);
 
-        int n_Coins = Monetizer.instance.GetTotalLives();
+        int n_TotalLives = Monetizer.instance.GetTotalLives();
         // Lives are removed only when the balance covers the cost. Otherwise the lives shop opens
         // and an error box is shown instead.
-        if(n_Coins >= n_Lives)
+        if(n_TotalLives >= n_Lives)
         {
             Monetizer.instance.RemoveLives(n_Lives);
 
