@@ -106,15 +106,15 @@ public class GameAndLevelSelect : MonoBehaviour
         {
             // The stored total must parse as a number whenever a remaining time is stored, or
             // float.Parse throws.
-            float f_TimerDivType = float.Parse(s_TimerOT);
-            float n_TimerTotalTimeInSeconds = float.Parse(s_Timer) - 1f;
+            float f_TimerTotalInSeconds = float.Parse(s_TimerOT);
+            float n_TimerRemainingInSeconds = float.Parse(s_Timer) - 1f;
             float f_TimerPercent = 0;
 
             // A total of zero leaves the bar at 0 rather than dividing by zero. For example, 3599
             // remaining of 3600 fills the bar to about 0.9997.
-            if (f_TimerDivType > 0)
+            if (f_TimerTotalInSeconds > 0)
             {
-                f_TimerPercent = n_TimerTotalTimeInSeconds / f_TimerDivType;
+                f_TimerPercent = n_TimerRemainingInSeconds / f_TimerTotalInSeconds;
             }
 
             if (!prg_BuildingItem.gameObject.activeSelf)
@@ -124,24 +124,24 @@ public class GameAndLevelSelect : MonoBehaviour
             prg_BuildingItem.SetValueF(f_TimerPercent);
 
             // Reaching zero or below unlocks play at once and clears every countdown key.
-            if (n_TimerTotalTimeInSeconds <= 0)
+            if (n_TimerRemainingInSeconds <= 0)
             {
                 //complete
                 CompleteLevelBuildTimer();
 
             }
-            else if (n_TimerTotalTimeInSeconds > 0)
+            else if (n_TimerRemainingInSeconds > 0)
             {
                 if (!b_WatchingAdOrSocialShare)
                 {
                     //save timer
-                    DataIO.instance.SaveData("c2IE7YfRTc_1_ot_timer", n_TimerTotalTimeInSeconds.ToString(), false);
+                    DataIO.instance.SaveData("c2IE7YfRTc_1_ot_timer", n_TimerRemainingInSeconds.ToString(), false);
                 }
                 //continue
 
-                string hours = ((int)n_TimerTotalTimeInSeconds / 3600).ToString();
-                string minutes = ((int)n_TimerTotalTimeInSeconds % 3600 / 60).ToString();
-                string seconds = ((int)n_TimerTotalTimeInSeconds % 60).ToString();
+                string hours = ((int)n_TimerRemainingInSeconds / 3600).ToString();
+                string minutes = ((int)n_TimerRemainingInSeconds % 3600 / 60).ToString();
+                string seconds = ((int)n_TimerRemainingInSeconds % 60).ToString();
 
                 txt_DoingItemUpgradeTimer.text = hours + " Hrs " + minutes + " Min " + seconds + " Sec";
 
@@ -648,19 +648,10 @@ public class GameAndLevelSelect : MonoBehaviour
             if (s_Data != null)
             {
                 // Product data layout: [1] is the rank needed, [6] the gem cost and [11] the
-                // display name. Index 2 is not read here.
-                string s_Main_ID = s_Data[0];
+                // display name.
                 string s_Main_RANK_ID = s_Data[1];
-                string s_Main_BG_ID = s_Data[3];
-                string s_Main_PictureFG_ID = s_Data[4];
-                string s_Main_Text1 = s_Data[5];
                 string s_Main_GEM_COST_ID = s_Data[6];
-                string s_Main_Title0 = s_Data[7];
-                string s_Main_Text0 = s_Data[8];
-                string s_Main_Value0 = s_Data[9];
-                string s_Main_Value1 = s_Data[10];
                 string s_Main_NAME = s_Data[11];
-                string s_Main_Value2 = s_Data[12];
 
                 txt_LevelNames[n].text = s_Main_NAME;
 
@@ -790,18 +781,8 @@ public class GameAndLevelSelect : MonoBehaviour
                 string[] s_Data = Monetizer.instance.GetProductData("com.brilavel.level_" + n_LevelID);
                 if (s_Data != null)
                 {
-                    string s_Main_ID = s_Data[0];
                     string s_Main_RANK_ID = s_Data[1];
-                    string s_Main_BG_ID = s_Data[3];
-                    string s_Main_PictureFG_ID = s_Data[4];
-                    string s_Main_Text1 = s_Data[5];
                     string s_Main_GEM_COST_ID = s_Data[6];
-                    string s_Main_Title0 = s_Data[7];
-                    string s_Main_Text0 = s_Data[8];
-                    string s_Main_Value0 = s_Data[9];
-                    string s_Main_Value1 = s_Data[10];
-                    string s_Main_NAME = s_Data[11];
-                    string s_Main_Value2 = s_Data[12];
 
 					AudioSource _Sound = Monetizer.instance.gameObject.GetComponent<AudioSource> ();
 					_Sound.PlayOneShot (Monetizer.instance.audioclip_Error);

@@ -39,7 +39,7 @@ public class MainGameShop : MonoBehaviour {
 			PanelItems.sizeDelta = new Vector2(0f,800f);
 			// Width is one 600-unit slot per product plus one spare slot, so 3 products give (3 +
 			// 1) * 600 = 2400. The 800 height matches the reset on the line above.
-			float float_ScrollSize = ((float)int_TotalItems + 1f) * 600f;
+			float float_ScrollSize = (int_TotalItems + 1f) * 600f;
 			PanelItems.sizeDelta = new Vector2(float_ScrollSize,800f);
 			
 			ChangeShopButtons(s_StoreToShow);
@@ -57,12 +57,9 @@ public class MainGameShop : MonoBehaviour {
 				// build put there, including its old click listener.
 				if (productdata != null) {
 					
-					// Positional fields from GetProductData. Index 2 is never read, and the array
-					// needs at least 13 entries, or one of these reads throws.
+					// Positional fields from GetProductData. The array needs at least 13 entries, or
+					// one of these reads throws.
 					string s_ImageProductID = productdata[0];
-					string s_ProductId = productdata[1];
-					string s_GameIdentifier = productdata[3];
-					string s_IAPIdentifier = productdata[4];
 					string s_PurchaseTypeIAPGoldGems = productdata[5];
 					string s_TotalCost = productdata[6];
 					string s_ForSaleOrNot = productdata[7];
