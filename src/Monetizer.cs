@@ -145,7 +145,7 @@ public class Monetizer : MonoBehaviour
 	{
 		if (RankSystem.instance != null)
 		{
-			RankSystem.instance.UpdateStats_2();
+			RankSystem.instance.LoadSavedRank();
 		}
 	}
 
@@ -159,7 +159,7 @@ public class Monetizer : MonoBehaviour
 		SaveAmount("Tr955ovxQx", n_Amount);
 		if (RankSystem.instance != null)
 		{
-			RankSystem.instance.UpdateStats_1();
+			RankSystem.instance.LoadSettingsAndOrbs();
 		}
 	}
 

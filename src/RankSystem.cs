@@ -42,16 +42,16 @@ public class RankSystem : MonoBehaviour {
 	public CustomMessageBox msgbox_Reference;
 
 	/// <summary>
-	/// Order matters: UpdateStats_1 sets the defaults and orbs per rank before DoRankOrbCheck
-	/// divides by it, and UpdateStats_2 then reloads the saved rank.
+	/// Order matters: LoadSettingsAndOrbs sets the defaults and orbs per rank before DoRankOrbCheck
+	/// divides by it, and LoadSavedRank then reloads the saved rank.
 	/// </summary>
 	void Start () {
 		instance = this;
-		UpdateStats_1();
+		LoadSettingsAndOrbs();
 
 		DoRankOrbCheck();
 
-		UpdateStats_2();
+		LoadSavedRank();
 	}
 
 	void Update () {
@@ -60,9 +60,9 @@ public class RankSystem : MonoBehaviour {
 			//Do not update the progress bar...
 		}else{
 			//Update energy bar
-			float _minBarValue = (float)n_CurrentUserRank*(float)n_RankOrbsPerRank;
-			float _preOrbPercentageValue = (float)n_CurrentUserOrbs - _minBarValue;
-			float _zeroToOnePercentageValue = _preOrbPercentageValue / (float)(n_RankOrbsPerRank);
+			float _minBarValue = n_CurrentUserRank*n_RankOrbsPerRank;
+			float _preOrbPercentageValue = n_CurrentUserOrbs - _minBarValue;
+			float _zeroToOnePercentageValue = _preOrbPercentageValue / n_RankOrbsPerRank;
 			//Update the Energy Bar for Rank Display
 			eb_MainBar.SetValueF(_zeroToOnePercentageValue);
 			//Update Text
@@ -87,7 +87,7 @@ public class RankSystem : MonoBehaviour {
 		}
 	}
 
-	public void UpdateStats_1(){
+	public void LoadSettingsAndOrbs(){
 		//Set Default Maximum total Rank amount
 		if(n_MaximumRank == 0){
 			// Zero in the inspector means unset, so 90 is used. The flag code below needs at least
@@ -112,7 +112,7 @@ public class RankSystem : MonoBehaviour {
 		n_CurrentUserOrbs = (int.Parse(DataIO.instance.LoadData("Tr955ovxQx", false)));
 	}
 
-	public void UpdateStats_2(){
+	public void LoadSavedRank(){
 		//Get the player's current Player Rank
 		n_CurrentUserRank = (int.Parse(DataIO.instance.LoadData("E1a69L7Qoq", false)));
 		if(n_CurrentUserRank == 0){
@@ -149,7 +149,7 @@ public class RankSystem : MonoBehaviour {
 
 	public void DoRankOrbCheck(){
 		//1. Decipher the current user's rank based on orbs.
-		int _TempUserRank = (Mathf.FloorToInt((float)(System.Convert.ToInt32(n_CurrentUserOrbs) / System.Convert.ToInt32(n_RankOrbsPerRank))));
+		int _TempUserRank = n_CurrentUserOrbs / n_RankOrbsPerRank;
 
 		//2. Check to see if the user has a bigger rank amount saved in the data manager
 		//If so, that means it's in a legitimate part of the game that force increase of the user's rank (such as unlocking this rank on launch because the user hs upgraded the game.)
@@ -231,8 +231,7 @@ public class RankSystem : MonoBehaviour {
 			txt_RankTitle.text = s_RankTitle;
 
 			//Update Flag Image
-			var _TempLoad = Resources.Load<Sprite>("FlagsPack/rank_90") as Sprite;
-			img_Flag.sprite = _TempLoad;
+			img_Flag.sprite = Resources.Load<Sprite>("FlagsPack/rank_90");
 
 			//Turn on Max Rank Particles
 			particle_MaxRankParticles.SetActive(true);
@@ -244,8 +243,7 @@ public class RankSystem : MonoBehaviour {
 			txt_RankTitle.text = s_RankTitle;
 
 			//Update Flag Image
-			var _TempLoad = Resources.Load<Sprite>("FlagsPack/rank_90") as Sprite;
-			img_Flag.sprite = _TempLoad;
+			img_Flag.sprite = Resources.Load<Sprite>("FlagsPack/rank_90");
 
 			//Turn on Max Rank Particles
 			particle_MaxRankParticles.SetActive(true);
@@ -259,9 +257,8 @@ public class RankSystem : MonoBehaviour {
 			int _RankDivisor = n_MaximumRank / 90;
 
 			//Find out what sprite the image should be pulled from there
-			int _FlagIndex = (int)(Mathf.Floor((float)(n_CurrentUserRank / _RankDivisor)))+1;
-			var _TempLoad = Resources.Load<Sprite>("FlagsPack/rank_"+_FlagIndex) as Sprite;
-			img_Flag.sprite = _TempLoad;
+			int _FlagIndex = n_CurrentUserRank / _RankDivisor + 1;
+			img_Flag.sprite = Resources.Load<Sprite>("FlagsPack/rank_"+_FlagIndex);
 			
 			//Turn off Max Rank Particles
 			particle_MaxRankParticles.SetActive(false);
