@@ -191,7 +191,6 @@ public class CustomScript_MoveCharacterInMainMenu : MonoBehaviour
 		}
 		else
 		{
-			GameObject h_CurrentCharacter = h_Characters[n_CurrentCharacter];
 			GameObject h_NextCharacter = h_Characters[n_NextCharacter];
 			
 			// Going back, the previous character enters from h_EndPosition while Update sends the
@@ -236,7 +235,6 @@ public class CustomScript_MoveCharacterInMainMenu : MonoBehaviour
 		}
 		else if(n_NextCharacter <= n_TotalCharacters - 1)
 		{
-			GameObject h_CurrentCharacter = h_Characters[n_CurrentCharacter];
 			GameObject h_NextCharacter = h_Characters[n_NextCharacter];
 			
 			// Going forward, the next character enters from h_StartPosition while Update sends the
@@ -296,15 +294,15 @@ public class CustomScript_MoveCharacterInMainMenu : MonoBehaviour
 						// "1" means unlocked and "0" means locked. LoadData stores "0" for a key
 						// it has never seen, so a character with no saved state counts as locked.
 						// Any other value leaves the overlay unchanged.
-						string s_CharacterIsVisibleButton = DataIO.instance.LoadData(s_IDToCheck, false);
+						string s_CharacterUnlocked = DataIO.instance.LoadData(s_IDToCheck, false);
 						
-						if(s_CharacterIsVisibleButton == "1")
+						if(s_CharacterUnlocked == "1")
 						{
 
 							HideLockedItemOverlay();
 							
 						}
-						else if(s_CharacterIsVisibleButton == "0")
+						else if(s_CharacterUnlocked == "0")
 						{
 							string[] row = Monetizer.instance.GetProductData(s_IDToCheck);
 
@@ -368,15 +366,15 @@ public class CustomScript_MoveCharacterInMainMenu : MonoBehaviour
 						int n_IndexToCheck = n_NextCharacter + 1;
 						string s_IDToCheck = "com.brilavel.character_" + n_IndexToCheck;
 						
-						string s_CharacterIsVisibleButton = DataIO.instance.LoadData(s_IDToCheck, false);
+						string s_CharacterUnlocked = DataIO.instance.LoadData(s_IDToCheck, false);
 
-						if(s_CharacterIsVisibleButton == "1")
+						if(s_CharacterUnlocked == "1")
 						{
 
 							HideLockedItemOverlay();
 							
 						}
-						else if(s_CharacterIsVisibleButton == "0")
+						else if(s_CharacterUnlocked == "0")
 						{
 							string[] row = Monetizer.instance.GetProductData(s_IDToCheck);
 
@@ -438,15 +436,15 @@ public class CustomScript_MoveCharacterInMainMenu : MonoBehaviour
 						int n_IndexToCheck = n_NextCharacter + 1;
 						string s_IDToCheck = "com.brilavel.character_" + n_IndexToCheck;
 
-						string s_CharacterIsVisibleButton = DataIO.instance.LoadData(s_IDToCheck, false);
+						string s_CharacterUnlocked = DataIO.instance.LoadData(s_IDToCheck, false);
 						
-						if(s_CharacterIsVisibleButton == "1")
+						if(s_CharacterUnlocked == "1")
 						{
 
 							HideLockedItemOverlay();
 							
 						}
-						else if(s_CharacterIsVisibleButton == "0")
+						else if(s_CharacterUnlocked == "0")
 						{
 							string[] row = Monetizer.instance.GetProductData(s_IDToCheck);
 
