@@ -339,11 +339,8 @@ public class CouponSystem : MonoBehaviour
         }
         else
         {
-            string[] stringSeparators = null;
-            stringSeparators = new string[] { "~" };
-            string[] MessageStrings;
-
-            MessageStrings = message.Split(stringSeparators, System.StringSplitOptions.None);
+            string[] stringSeparators = new string[] { "~" };
+            string[] MessageStrings = message.Split(stringSeparators, System.StringSplitOptions.None);
 
             CouponResult = MessageStrings[0];
             CouponType = MessageStrings[1];
@@ -377,7 +374,7 @@ public class CouponSystem : MonoBehaviour
 
                     if (CouponType == "add_gold")
                     {
-                        Monetizer.instance.AddGold(int.Parse(string.Empty + CouponAmount));
+                        Monetizer.instance.AddGold(int.Parse(CouponAmount));
                         UpdateCouponCodeUsedInFile(sCouponCodeRequested);
 
 
@@ -433,7 +430,7 @@ public class CouponSystem : MonoBehaviour
 
                     else if (CouponType == "add_gems")
                     {
-                        Monetizer.instance.AddGems(int.Parse(string.Empty + CouponAmount));
+                        Monetizer.instance.AddGems(int.Parse(CouponAmount));
                         UpdateCouponCodeUsedInFile(sCouponCodeRequested);
 
                         //--Here we will show message box of success loudly
@@ -488,7 +485,7 @@ public class CouponSystem : MonoBehaviour
 
                     else if (CouponType == "add_lives")
                     {
-                        Monetizer.instance.AddLives(int.Parse(string.Empty + CouponAmount));
+                        Monetizer.instance.AddLives(int.Parse(CouponAmount));
                         UpdateCouponCodeUsedInFile(sCouponCodeRequested);
 
                         //--Here we will show message box of success loudly
@@ -543,7 +540,7 @@ public class CouponSystem : MonoBehaviour
 
                     else if (CouponType == "add_player_rank")
                     {
-                        Monetizer.instance.AddPlayerRank(int.Parse(string.Empty + CouponAmount));
+                        Monetizer.instance.AddPlayerRank(int.Parse(CouponAmount));
                         UpdateCouponCodeUsedInFile(sCouponCodeRequested);
 
                         //--Here we will show message box of success loudly
@@ -599,7 +596,7 @@ public class CouponSystem : MonoBehaviour
 
                     else if (CouponType == "add_rank_orbs")
                     {
-                        Monetizer.instance.AddRankOrbs(int.Parse(string.Empty + CouponAmount));
+                        Monetizer.instance.AddRankOrbs(int.Parse(CouponAmount));
                         UpdateCouponCodeUsedInFile(sCouponCodeRequested);
                         //--Here we will show message box of success loudly
 
@@ -653,7 +650,7 @@ public class CouponSystem : MonoBehaviour
 
                     else if (CouponType == "remove_gold")
                     {
-                        Monetizer.instance.RemoveGold(int.Parse(string.Empty + CouponAmount));
+                        Monetizer.instance.RemoveGold(int.Parse(CouponAmount));
                         UpdateCouponCodeUsedInFile(sCouponCodeRequested);
 
                         //--Here we will show message box of success loudly
@@ -709,7 +706,7 @@ public class CouponSystem : MonoBehaviour
 
                     else if (CouponType == "remove_gems")
                     {
-                        Monetizer.instance.RemoveGems(int.Parse(string.Empty + CouponAmount));
+                        Monetizer.instance.RemoveGems(int.Parse(CouponAmount));
                         UpdateCouponCodeUsedInFile(sCouponCodeRequested);
 
                         //--Here we will show message box of success loudly
@@ -765,7 +762,7 @@ public class CouponSystem : MonoBehaviour
 
                     else if (CouponType == "remove_lives")
                     {
-                        Monetizer.instance.RemoveLives(int.Parse(string.Empty + CouponAmount));
+                        Monetizer.instance.RemoveLives(int.Parse(CouponAmount));
                         UpdateCouponCodeUsedInFile(sCouponCodeRequested);
                         //--Here we will show message box of success loudly
 
@@ -824,7 +821,7 @@ public class CouponSystem : MonoBehaviour
                         AudioSource obj_audio_source = Monetizer.instance.gameObject.GetComponent<AudioSource>();
                         obj_audio_source.PlayOneShot(Monetizer.instance.audioclip_AddGold);
 
-                        Monetizer.instance.ForceGoldAmount(int.Parse(string.Empty + CouponAmount));
+                        Monetizer.instance.ForceGoldAmount(int.Parse(CouponAmount));
                         UpdateCouponCodeUsedInFile(sCouponCodeRequested);
 
                         //--Here we will show message box of success loudly
@@ -881,7 +878,7 @@ public class CouponSystem : MonoBehaviour
                         AudioSource obj_audio_source = Monetizer.instance.gameObject.GetComponent<AudioSource>();
                         obj_audio_source.PlayOneShot(Monetizer.instance.audioclip_AddGems);
 
-                        Monetizer.instance.ForceGemsAmount(int.Parse(string.Empty + CouponAmount));
+                        Monetizer.instance.ForceGemsAmount(int.Parse(CouponAmount));
                         UpdateCouponCodeUsedInFile(sCouponCodeRequested);
 
                         //--Here we will show message box of success loudly
@@ -939,7 +936,7 @@ public class CouponSystem : MonoBehaviour
                         AudioSource obj_audio_source = Monetizer.instance.gameObject.GetComponent<AudioSource>();
                         obj_audio_source.PlayOneShot(Monetizer.instance.audioclip_AddLives);
 
-                        Monetizer.instance.ForceLivesAmount(int.Parse(string.Empty + CouponAmount));
+                        Monetizer.instance.ForceLivesAmount(int.Parse(CouponAmount));
                         UpdateCouponCodeUsedInFile(sCouponCodeRequested);
 
                         //--Here we will show message box of success loudly
@@ -998,7 +995,7 @@ public class CouponSystem : MonoBehaviour
                         AudioSource obj_audio_source = Monetizer.instance.gameObject.GetComponent<AudioSource>();
                         obj_audio_source.PlayOneShot(Monetizer.instance.audioclip_AddGold);
 
-                        Monetizer.instance.ForcePlayerRankAmount(int.Parse(string.Empty + CouponAmount));
+                        Monetizer.instance.ForcePlayerRankAmount(int.Parse(CouponAmount));
                         UpdateCouponCodeUsedInFile(sCouponCodeRequested);
 
                         //--Here we will show message box of success loudly
@@ -1056,7 +1053,7 @@ public class CouponSystem : MonoBehaviour
                         AudioSource obj_audio_source = Monetizer.instance.gameObject.GetComponent<AudioSource>();
                         obj_audio_source.PlayOneShot(Monetizer.instance.audioclip_AddGold);
 
-                        Monetizer.instance.ForceRankOrbAmount(int.Parse(string.Empty + CouponAmount));
+                        Monetizer.instance.ForceRankOrbAmount(int.Parse(CouponAmount));
                         UpdateCouponCodeUsedInFile(sCouponCodeRequested);
 
                         //--Here we will show message box of success loudly
@@ -1521,8 +1518,7 @@ public class CouponSystem : MonoBehaviour
 
     public void btn_CLAIM()
     {
-        string sCoupon = string.Empty;
-        sCoupon = input_coupon.text;
+        string sCoupon = input_coupon.text;
         input_coupon.text = string.Empty;
         txt_ClaimButton.text = "Wait...";
 
