@@ -359,20 +359,7 @@ public partial class CustomMainGameManager : MonoBehaviour
 
 		int ORANGE_HORSE = 1;
 		int BIGGERMORPH = 3;
-		int LILMORPH = 5;
-		int CHOPPER = 7;
-		int ABILITY5 = 8;
-		int ABILITY6 = 9;
-		int ABILITY7 = 10;
-		int TORNADOMORPH = 11;
-		int LIGHTNINGMORPH = 12;
-		int ACIDMORPH = 13;
-		int ABILITY12 = 15;
-		int ABILITY13 = 17;
-		int ROCKETS = 19;
-		int ABILITY16 = 21;
 		int ORANGEJACK = 24;
-		int ABILITY19 = 25;
 		int TESTORIOSSA = 27;
 
 		int ALLUNLOCK = 100;
